@@ -1,0 +1,875 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using Microsoft.Win32;
+using System.Data.SqlTypes;
+using Send = System.Collections.Generic.Dictionary<object, System.Collections.Generic.Dictionary<object, object>>;
+using SendValue = System.Collections.Generic.Dictionary<object, object>;
+
+namespace Telnorel {
+public partial class b4p {
+string _globals(){
+byte[] arg__main_mybuffer=new byte[]{};
+__main_mybuffer=arg__main_mybuffer;
+byte[] arg__main_mybuffer2=new byte[2048];
+__main_mybuffer2=arg__main_mybuffer2;
+string[] arg__main_mycontrols=new string[]{};
+__main_mycontrols=arg__main_mycontrols;
+string[] arg__main_cards=new string[]{};
+__main_cards=arg__main_cards;
+string[] arg__main_x100=new string[(10-0)+1];
+__main_x100=arg__main_x100;
+string[] arg__main_x10=new string[(10-0)+1];
+__main_x10=arg__main_x10;
+string[] arg__main_x1x=new string[(10-0)+1];
+__main_x1x=arg__main_x1x;
+string[] arg__main_data=new string[(9-0)+1];
+__main_data=arg__main_data;
+int[] arg__main_a1=new int[(17-0)+1];
+__main_a1=arg__main_a1;
+int[] arg__main_a2=new int[(17-0)+1];
+__main_a2=arg__main_a2;
+int[] arg__main_a3=new int[(17-0)+1];
+__main_a3=arg__main_a3;
+int[] arg__main_odb=new int[(2-0)+1];
+__main_odb=arg__main_odb;
+int[] arg__main_odc=new int[(2-0)+1];
+__main_odc=arg__main_odc;
+int[] arg__main_rach=new int[(2-0)+1];
+__main_rach=arg__main_rach;
+int[] arg__main_wpl=new int[(2-0)+1];
+__main_wpl=arg__main_wpl;
+double[] arg__main_kwota=new double[(2-0)+1];
+__main_kwota=arg__main_kwota;
+double[] arg__main_kwods=new double[(2-0)+1];
+__main_kwods=arg__main_kwods;
+double[] arg__main_kwotan=new double[(2-0)+1];
+__main_kwotan=arg__main_kwotan;
+double[] arg__main_ceny1=new double[(9-0)+1];
+__main_ceny1=arg__main_ceny1;
+double[] arg__main_ceny2=new double[(9-0)+1];
+__main_ceny2=arg__main_ceny2;
+double[] arg__main_ceny3=new double[(9-0)+1];
+__main_ceny3=arg__main_ceny3;
+double[] arg__main_ceny4=new double[(9-0)+1];
+__main_ceny4=arg__main_ceny4;
+double[] arg__main_ceny5=new double[(9-0)+1];
+__main_ceny5=arg__main_ceny5;
+double[] arg__main_ceny6=new double[(9-0)+1];
+__main_ceny6=arg__main_ceny6;
+double[] arg__main_ceny7=new double[(9-0)+1];
+__main_ceny7=arg__main_ceny7;
+double[] arg__main_ceny8=new double[(9-0)+1];
+__main_ceny8=arg__main_ceny8;
+double[] arg__main_ceny9=new double[(9-0)+1];
+__main_ceny9=arg__main_ceny9;
+double[] arg__main_ceny10=new double[(9-0)+1];
+__main_ceny10=arg__main_ceny10;
+double[] arg__main_ceny11=new double[(9-0)+1];
+__main_ceny11=arg__main_ceny11;
+double[] arg__main_ceny12=new double[(9-0)+1];
+__main_ceny12=arg__main_ceny12;
+double[] arg__main_ceny13=new double[(9-0)+1];
+__main_ceny13=arg__main_ceny13;
+double[] arg__main_ceny14=new double[(9-0)+1];
+__main_ceny14=arg__main_ceny14;
+double[] arg__main_wsp=new double[(9-0)+1];
+__main_wsp=arg__main_wsp;
+int[] arg__main_drbaud=new int[(5-0)+1];
+__main_drbaud=arg__main_drbaud;
+int[] arg__main_tck26=new int[(28-0)+1];
+__main_tck26=arg__main_tck26;
+__main_drbaud[0]=4800;
+__main_drbaud[1]=9600;
+__main_drbaud[2]=19200;
+__main_drbaud[3]=38400;
+__main_drbaud[4]=57600;
+__main_drbaud[5]=115200;
+__main_a1[0]=261;
+__main_a1[1]=263;
+__main_a1[2]=281;
+__main_a1[3]=322;
+__main_a1[4]=324;
+__main_a1[5]=243;
+__main_a1[6]=347;
+__main_a1[7]=378;
+__main_a1[8]=380;
+__main_a1[9]=260;
+__main_a1[10]=262;
+__main_a1[11]=280;
+__main_a1[12]=321;
+__main_a1[13]=323;
+__main_a1[14]=211;
+__main_a1[15]=346;
+__main_a1[16]=377;
+__main_a1[17]=379;
+__main_a2[0]=134;
+__main_a2[1]=141;
+__main_a2[2]=145;
+__main_a2[3]=146;
+__main_a2[4]=164;
+__main_a2[5]=162;
+__main_a2[6]=158;
+__main_a2[7]=166;
+__main_a2[8]=167;
+__main_a2[9]=143;
+__main_a2[10]=149;
+__main_a2[11]=144;
+__main_a2[12]=156;
+__main_a2[13]=165;
+__main_a2[14]=163;
+__main_a2[15]=152;
+__main_a2[16]=160;
+__main_a2[17]=161;
+__main_a3[0]=165;
+__main_a3[1]=134;
+__main_a3[2]=169;
+__main_a3[3]=136;
+__main_a3[4]=228;
+__main_a3[5]=162;
+__main_a3[6]=152;
+__main_a3[7]=171;
+__main_a3[8]=190;
+__main_a3[9]=164;
+__main_a3[10]=143;
+__main_a3[11]=168;
+__main_a3[12]=157;
+__main_a3[13]=227;
+__main_a3[14]=224;
+__main_a3[15]=151;
+__main_a3[16]=141;
+__main_a3[17]=189;
+__main_x100[1]="";
+__main_x10[1]=" dziesięć";
+__main_x100[2]=" sto";
+__main_x10[2]=" dwadzieścia";
+__main_x100[3]=" dwieście";
+__main_x10[3]=" trzydzieści";
+__main_x100[4]=" trzysta";
+__main_x10[4]=" czterdzieści";
+__main_x100[5]=" czterysta";
+__main_x10[5]=" pięćdziesiąt";
+__main_x100[6]=" pięćset";
+__main_x10[6]=" sześćdziesiąt";
+__main_x100[7]=" sześćset";
+__main_x10[7]=" siedemdziesiąt";
+__main_x100[8]=" siedemset";
+__main_x10[8]=" osiemdziesiąt";
+__main_x100[9]=" osiemset";
+__main_x10[9]=" dziewięćdziesiąt";
+__main_x100[10]=" dziewięćset";
+__main_x1x[1]=" jeden";
+__main_x1x[2]=" dwa";
+__main_x1x[3]=" trzy";
+__main_x1x[4]=" cztery";
+__main_x1x[5]=" pięć";
+__main_x1x[6]=" sześć";
+__main_x1x[7]=" siedem";
+__main_x1x[8]=" osiem";
+__main_x1x[9]=" dziewięć";
+string arg__main_ostxt="";
+__main_ostxt=arg__main_ostxt;
+string arg__main_osgw="";
+__main_osgw=arg__main_osgw;
+string arg__main_osgs="";
+__main_osgs=arg__main_osgs;
+string arg__main_oscw="";
+__main_oscw=arg__main_oscw;
+string arg__main_ostxt8="";
+__main_ostxt8=arg__main_ostxt8;
+string arg__main_osgw8="";
+__main_osgw8=arg__main_osgw8;
+string arg__main_osgs8="";
+__main_osgs8=arg__main_osgs8;
+string arg__main_oscw8="";
+__main_oscw8=arg__main_oscw8;
+string arg__main_odckor="1";
+__main_odckor=arg__main_odckor;
+string arg__main_nkwiu8="30";
+__main_nkwiu8=arg__main_nkwiu8;
+string arg__main_fv_p="";
+__main_fv_p=arg__main_fv_p;
+string arg__main_fv_s="";
+__main_fv_s=arg__main_fv_s;
+string arg__main_pkod="0";
+__main_pkod=arg__main_pkod;
+string arg__main_pilr="1";
+__main_pilr=arg__main_pilr;
+string arg__main_ppotw="0";
+__main_ppotw=arg__main_ppotw;
+string arg__main_pdruk="10";
+__main_pdruk=arg__main_pdruk;
+string arg__main_pterm="14";
+__main_pterm=arg__main_pterm;
+string arg__main_pods="0";
+__main_pods=arg__main_pods;
+string arg__main_ryczmc="0";
+__main_ryczmc=arg__main_ryczmc;
+string arg__main_opst="0";
+__main_opst=arg__main_opst;
+string arg__main_grvopst="0";
+__main_grvopst=arg__main_grvopst;
+string arg__main_swww8="";
+__main_swww8=arg__main_swww8;
+string arg__main_swws8="";
+__main_swws8=arg__main_swws8;
+string arg__main_swwx8="";
+__main_swwx8=arg__main_swwx8;
+string arg__main_zaklad=" ";
+__main_zaklad=arg__main_zaklad;
+string arg__main_pkopia="0";
+__main_pkopia=arg__main_pkopia;
+string arg__main_korekta="0";
+__main_korekta=arg__main_korekta;
+string arg__main_kwiu="";
+__main_kwiu=arg__main_kwiu;
+string arg__main_swww="";
+__main_swww=arg__main_swww;
+string arg__main_swws="";
+__main_swws=arg__main_swws;
+string arg__main_swwx="";
+__main_swwx=arg__main_swwx;
+string arg__main_opstd="0";
+__main_opstd=arg__main_opstd;
+string arg__main_p255="0";
+__main_p255=arg__main_p255;
+string arg__main_inkasen="";
+__main_inkasen=arg__main_inkasen;
+string arg__main_datas="0";
+__main_datas=arg__main_datas;
+string arg__main_dlnr="8";
+__main_dlnr=arg__main_dlnr;
+string arg__main_czytp="0";
+__main_czytp=arg__main_czytp;
+string arg__main_dfirma="0";
+__main_dfirma=arg__main_dfirma;
+string arg__main_sumods="0";
+__main_sumods=arg__main_sumods;
+string arg__main_czypobrac="1";
+__main_czypobrac=arg__main_czypobrac;
+string arg__main_prnw1="";
+__main_prnw1=arg__main_prnw1;
+string arg__main_prnw0="";
+__main_prnw0=arg__main_prnw0;
+string arg__main_prnsp="";
+__main_prnsp=arg__main_prnsp;
+string arg__main_reset=" ";
+__main_reset=arg__main_reset;
+string arg__main_wysuw="0";
+__main_wysuw=arg__main_wysuw;
+string arg__main_kat="";
+__main_kat=arg__main_kat;
+string arg__main_katd="";
+__main_katd=arg__main_katd;
+string arg__main_tylkoq="0";
+__main_tylkoq=arg__main_tylkoq;
+string arg__main_drobny="0";
+__main_drobny=arg__main_drobny;
+string arg__main_znetto="0";
+__main_znetto=arg__main_znetto;
+string arg__main_kodnip="0";
+__main_kodnip=arg__main_kodnip;
+string arg__main_md="2";
+__main_md=arg__main_md;
+string arg__main_opoz="0";
+__main_opoz=arg__main_opoz;
+string arg__main_pdata1="yyyymmdd";
+__main_pdata1=arg__main_pdata1;
+string arg__main_pdata="dd.mm.yyyy";
+__main_pdata=arg__main_pdata;
+double arg__main_vat7=0;
+__main_vat7=arg__main_vat7;
+double arg__main_vat22=0;
+__main_vat22=arg__main_vat22;
+double arg__main_net7=0;
+__main_net7=arg__main_net7;
+double arg__main_net0=0;
+__main_net0=arg__main_net0;
+double arg__main_netzw=0;
+__main_netzw=arg__main_netzw;
+double arg__main_netnp=0;
+__main_netnp=arg__main_netnp;
+double arg__main_net22=0;
+__main_net22=arg__main_net22;
+string arg__main_sx="0";
+__main_sx=arg__main_sx;
+double arg__main_nx=0;
+__main_nx=arg__main_nx;
+double arg__main_vx=0;
+__main_vx=arg__main_vx;
+double arg__main_vat7x=0;
+__main_vat7x=arg__main_vat7x;
+double arg__main_vat22x=0;
+__main_vat22x=arg__main_vat22x;
+double arg__main_net7x=0;
+__main_net7x=arg__main_net7x;
+double arg__main_net0x=0;
+__main_net0x=arg__main_net0x;
+double arg__main_netzwx=0;
+__main_netzwx=arg__main_netzwx;
+double arg__main_netnpx=0;
+__main_netnpx=arg__main_netnpx;
+double arg__main_net22x=0;
+__main_net22x=arg__main_net22x;
+string arg__main_zmgr="";
+__main_zmgr=arg__main_zmgr;
+string arg__main_xxdni="0";
+__main_xxdni=arg__main_xxdni;
+double arg__main_vat8=0;
+__main_vat8=arg__main_vat8;
+double arg__main_vat8x=0;
+__main_vat8x=arg__main_vat8x;
+double arg__main_net8=0;
+__main_net8=arg__main_net8;
+double arg__main_net8x=0;
+__main_net8x=arg__main_net8x;
+double arg__main_vat23=0;
+__main_vat23=arg__main_vat23;
+double arg__main_vat23x=0;
+__main_vat23x=arg__main_vat23x;
+double arg__main_net23=0;
+__main_net23=arg__main_net23;
+double arg__main_net23x=0;
+__main_net23x=arg__main_net23x;
+string arg__main_wystfv="1";
+__main_wystfv=arg__main_wystfv;
+string arg__main_zaokr="0";
+__main_zaokr=arg__main_zaokr;
+string arg__main_vatk="0";
+__main_vatk=arg__main_vatk;
+string arg__main_typopst="0";
+__main_typopst=arg__main_typopst;
+string arg__main_cwsc="0";
+__main_cwsc=arg__main_cwsc;
+string arg__main_iban="";
+__main_iban=arg__main_iban;
+string arg__main_nrewfv="1";
+__main_nrewfv=arg__main_nrewfv;
+string arg__main_nr2k="";
+__main_nr2k=arg__main_nr2k;
+string arg__main_s="";
+__main_s=arg__main_s;
+string arg__main_s1="";
+__main_s1=arg__main_s1;
+string arg__main_r="0";
+__main_r=arg__main_r;
+string arg__main_r1="0";
+__main_r1=arg__main_r1;
+string arg__main_dl="0";
+__main_dl=arg__main_dl;
+string arg__main_od="0";
+__main_od=arg__main_od;
+string arg__main_raportodb="0";
+__main_raportodb=arg__main_raportodb;
+string arg__main_blil="0";
+__main_blil=arg__main_blil;
+string arg__main_blmc="0";
+__main_blmc=arg__main_blmc;
+string arg__main_blkw="0";
+__main_blkw=arg__main_blkw;
+string arg__main_smieci="";
+__main_smieci=arg__main_smieci;
+string arg__main_sciek="";
+__main_sciek=arg__main_sciek;
+string arg__main_cr=((char)13).ToString(cul);
+__main_cr=arg__main_cr;
+string arg__main_lf=((char)10).ToString(cul);
+__main_lf=arg__main_lf;
+string arg__main_m0="0";
+__main_m0=arg__main_m0;
+string arg__main_m6="0";
+__main_m6=arg__main_m6;
+string arg__main_m7="0";
+__main_m7=arg__main_m7;
+string arg__main_m8="0";
+__main_m8=arg__main_m8;
+string arg__main_m9="0";
+__main_m9=arg__main_m9;
+string arg__main_c2rach="";
+__main_c2rach=arg__main_c2rach;
+string arg__main_crach="";
+__main_crach=arg__main_crach;
+string arg__main_kw1="0";
+__main_kw1=arg__main_kw1;
+string arg__main_czydl="0";
+__main_czydl=arg__main_czydl;
+string arg__main_pobrdl="0";
+__main_pobrdl=arg__main_pobrdl;
+string arg__main_l="0";
+__main_l=arg__main_l;
+string arg__main_ll="0";
+__main_ll=arg__main_ll;
+string arg__main_kwotafv="0";
+__main_kwotafv=arg__main_kwotafv;
+string arg__main_blank="";
+__main_blank=arg__main_blank;
+string arg__main_param="";
+__main_param=arg__main_param;
+string arg__main_odcn="1";
+__main_odcn=arg__main_odcn;
+string arg__main_rr="0";
+__main_rr=arg__main_rr;
+string arg__main_ktr="1";
+__main_ktr=arg__main_ktr;
+string arg__main_haslo="";
+__main_haslo=arg__main_haslo;
+string arg__main_plznak="1";
+__main_plznak=arg__main_plznak;
+string arg__main_czyrach="1";
+__main_czyrach=arg__main_czyrach;
+string arg__main_pnrks="";
+__main_pnrks=arg__main_pnrks;
+string arg__main_esc=((char)27).ToString(cul);
+__main_esc=arg__main_esc;
+string arg__main_fkpos="1";
+__main_fkpos=arg__main_fkpos;
+string arg__main_fkrec="252";
+__main_fkrec=arg__main_fkrec;
+string arg__main_fklinia="";
+__main_fklinia=arg__main_fklinia;
+string arg__main_fkcount="0";
+__main_fkcount=arg__main_fkcount;
+string arg__main_fknrew="";
+__main_fknrew=arg__main_fknrew;
+string arg__main_fknrfabr="";
+__main_fknrfabr=arg__main_fknrfabr;
+string arg__main_fknazwa="";
+__main_fknazwa=arg__main_fknazwa;
+string arg__main_fkadres="";
+__main_fkadres=arg__main_fkadres;
+string arg__main_fkgodzina="";
+__main_fkgodzina=arg__main_fkgodzina;
+string arg__main_fkminuta="";
+__main_fkminuta=arg__main_fkminuta;
+string arg__main_fkdata1="";
+__main_fkdata1=arg__main_fkdata1;
+string arg__main_fkdata2="";
+__main_fkdata2=arg__main_fkdata2;
+string arg__main_fkgrupa="";
+__main_fkgrupa=arg__main_fkgrupa;
+string arg__main_fkwiw="1";
+__main_fkwiw=arg__main_fkwiw;
+string arg__main_fkwks="1";
+__main_fkwks=arg__main_fkwks;
+string arg__main_fkadr=" ";
+__main_fkadr=arg__main_fkadr;
+string arg__main_fkwis="1";
+__main_fkwis=arg__main_fkwis;
+string arg__main_fkopst=" ";
+__main_fkopst=arg__main_fkopst;
+string arg__main_fkstatus="0";
+__main_fkstatus=arg__main_fkstatus;
+string arg__main_fkind="";
+__main_fkind=arg__main_fkind;
+string arg__main_fkstan1="0";
+__main_fkstan1=arg__main_fkstan1;
+string arg__main_fkstan2="0";
+__main_fkstan2=arg__main_fkstan2;
+string arg__main_fkzuzycie="0";
+__main_fkzuzycie=arg__main_fkzuzycie;
+string arg__main_fkkwota="0";
+__main_fkkwota=arg__main_fkkwota;
+string arg__main_fkkorekta="0";
+__main_fkkorekta=arg__main_fkkorekta;
+string arg__main_fkinkas="0";
+__main_fkinkas=arg__main_fkinkas;
+string arg__main_fkdlug="0";
+__main_fkdlug=arg__main_fkdlug;
+string arg__main_fkods="0";
+__main_fkods=arg__main_fkods;
+string arg__main_fksrednia="0";
+__main_fksrednia=arg__main_fksrednia;
+string arg__main_fkpodl="";
+__main_fkpodl=arg__main_fkpodl;
+string arg__main_fknip="";
+__main_fknip=arg__main_fknip;
+string arg__main_fkszukaj="";
+__main_fkszukaj=arg__main_fkszukaj;
+string arg__main_liniaprn="";
+__main_liniaprn=arg__main_liniaprn;
+__main_cbdruk.SelectedIndex=9;
+__main_cbport.SelectedIndex=5;
+__main_cbplznaki.SelectedIndex=0;
+__main_cbbold.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+__main_cbdrobny.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+__main_cbbaud.SelectedIndex=0;
+string arg__main_czylg="0";
+__main_czylg=arg__main_czylg;
+string arg__main_fklg="";
+__main_fklg=arg__main_fklg;
+string arg__main_mraptxt="";
+__main_mraptxt=arg__main_mraptxt;
+__main_cbnazwaiadres.Checked=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+string arg__main_nrform="1";
+__main_nrform=arg__main_nrform;
+__main_cbvk.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+__main_cbscreen.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+string arg__main_idpocketpc="";
+__main_idpocketpc=arg__main_idpocketpc;
+string arg__main_sn="0";
+__main_sn=arg__main_sn;
+string arg__main_skala="2";
+__main_skala=arg__main_skala;
+string arg__main_operator="";
+__main_operator=arg__main_operator;
+string arg__main_blncleared="false";
+__main_blncleared=arg__main_blncleared;
+string arg__main_firstnumber="0";
+__main_firstnumber=arg__main_firstnumber;
+string arg__main_aut="2022b";
+__main_aut=arg__main_aut;
+string arg__main_inkasin="1";
+__main_inkasin=arg__main_inkasin;
+string arg__main_datakomp=" 2019-11-13";
+__main_datakomp=arg__main_datakomp;
+string arg__main_r2="0";
+__main_r2=arg__main_r2;
+string arg__main_klawisz=" ";
+__main_klawisz=arg__main_klawisz;
+string arg__main_ostznak=" ";
+__main_ostznak=arg__main_ostznak;
+string arg__main_operacja=" ";
+__main_operacja=arg__main_operacja;
+string arg__main_liczba="";
+__main_liczba=arg__main_liczba;
+return "";
+}
+string __main_app_start() {
+string _nn="";
+string _nstr="";
+double _i, _ii, _iii, _iiii;
+{
+try {
+__main_kat=b4pdir;
+
+__main_kat="";
+__main_katd=__main_kat;
+__main_form1.show();
+__main_form1.Text="INKAS "+__main_aut;
+__main_m0="1";
+__main_testpliku("FIRMA.ODB");
+__main_testpliku("CENNIK.ODB");
+__main_testpliku("INKASENT.ODB");
+if (LCompareEqual(__main_m0,"0")) {
+{DialogResult ____exttmpbool  = MessageBox.Show("Wykonaj transmisję cennika - WORKCE opcja 3!","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);}
+if (mainForm != null) mainForm.Close(); else CloseProgram();
+return "";
+}
+__main_m0="0";
+if (cPPC == "true") {
+if (htControls.ContainsKey("__main_hk"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
+__main_hk=new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","FrmInkas"),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)));
+htControls["__main_hk"]=__main_hk;
+CEnhancedObject.htShemotAzamim[__main_hk]="__main_hk";
+
+__main_hk.HardKeyPressed += new System.EventHandler(CEnhancedObject.MetapelEruim);
+
+
+
+if (htControls.ContainsKey("__main_hardware1"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hardware1"]);
+__main_hardware1=new System.Hardware();
+htControls["__main_hardware1"]=__main_hardware1;
+CEnhancedObject.htShemotAzamim[__main_hardware1]="__main_hardware1";
+__main_idpocketpc=__main_hardware1.GetDeviceID();
+if ((__main_idpocketpc==null).ToString(cul).ToLower(cul).ToLower(cul)=="true") {
+__main_idpocketpc="";
+}
+__main_s=__main_idpocketpc;
+__main_lid.Text="ID: "+__main_idpocketpc;
+}
+if (htControls.ContainsKey("__main_myserial"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_myserial"]);
+__main_myserial=new Serial.Serial();
+htControls["__main_myserial"]=__main_myserial;
+CEnhancedObject.htShemotAzamim[__main_myserial]="__main_myserial";
+
+
+
+
+htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,"mybmp.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+if (htControls.ContainsKey("__main_mbf"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_mbf"]);
+__main_mbf=new BinaryFile.BinaryFile(((System.IO.Stream)(htStreams["_main_c1"])),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)));
+htControls["__main_mbf"]=__main_mbf;
+CEnhancedObject.htShemotAzamim[__main_mbf]="__main_mbf";
+
+__main_im1.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im2.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im3.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im4.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im5.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im6.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im7.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_imp.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString((object)(new System.Drawing.Bitmap(__main_im7.MyBitmap)));
+
+__main_im8.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im9.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString((object)(new System.Drawing.Bitmap(__main_im8.MyBitmap)));
+__main_im0.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); System.GC.Collect();}
+
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bKs", "main"),"keypress","_"+Telnorel.Other.FixRuntimeControlName("BInk_Keypress", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bDruk", "main"),"keypress","_"+Telnorel.Other.FixRuntimeControlName("BInk_Keypress", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bRaport", "main"),"keypress","_"+Telnorel.Other.FixRuntimeControlName("BInk_Keypress", "main"));
+_nstr="0";
+for (
+_i=(_nstr==""?0:double.Parse(_nstr,cul));
+_i<=(2);
+_i+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("RadioBtnS"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("Skalowanie", "main"));
+_nstr=(_i+1).ToString(cul);
+}
+if (htControls.ContainsKey("__main_formlib"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_formlib"]);
+__main_formlib=new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","Form1"),this);
+htControls["__main_formlib"]=__main_formlib;
+CEnhancedObject.htShemotAzamim[__main_formlib]="__main_formlib";
+
+_nstr="0";
+for (
+_ii=(_nstr==""?0:double.Parse(_nstr,cul));
+_ii<=(9);
+_ii+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("b"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("Numpad", "main"));
+__main_mbold("b"+_nstr);
+_nstr=(_ii+1).ToString(cul);
+}
+
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bd", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("NUmpad", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bp", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("NUmpad", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bk", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("Numpad", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bm", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("Numpad", "main"));
+
+_nstr="1";
+for (
+_iii=(_nstr==""?0:double.Parse(_nstr,cul));
+_iii<=(6);
+_iii+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("ks"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("ksx_click", "main"));
+__main_mbold("ks"+_nstr);
+_nstr=(_iii+1).ToString(cul);
+}
+_nstr="1";
+for (
+_iiii=(_nstr==""?0:double.Parse(_nstr,cul));
+_iiii<=(9);
+_iiii+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("im"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("Imx_click", "main"));
+_nstr=(_iiii+1).ToString(cul);
+}
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("imp", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("imy_click", "main"));
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("im0", "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("imy_click", "main"));
+_nstr="1";
+for (_i=(_nstr==""?0:double.Parse(_nstr,cul));_i<=46;_i+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("BKey"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("BKeyX_click", "main"));
+__main_mbold("BKey"+_nstr);
+_nstr=(_i+1).ToString(cul);
+}
+_nstr="60";
+for (_i=(_nstr==""?0:double.Parse(_nstr,cul));_i<=71;_i+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("BKey"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("BKeyX2_click", "main"));
+__main_mbold("BKey"+_nstr);
+_nstr=(_i+1).ToString(cul);
+}
+_nstr="0";
+for (_i=(_nstr==""?0:double.Parse(_nstr,cul));_i<=16;_i+=1) {
+AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("BCalc"+_nstr, "main"),"click","_"+Telnorel.Other.FixRuntimeControlName("CalcB_click", "main"));
+__main_mbold("BCalc"+_nstr);
+_nstr=(_i+1).ToString(cul);
+}
+__main_pnrks="ks1001.odb";
+__main_ustawienia("0");
+dateFormat=__main_pdata.ToLower(cul).Replace("m","M");
+
+__main_open0();
+
+__main_sprnip();
+__main_zapiszdr();
+__main_bink.Focus();
+
+
+
+if (__main_cbscreen.Checked.ToString(cul).ToLower(cul)=="false") {
+__main_lb0.Top=(int)(70*fixY);
+__main_lb0.Left=(int)(235*fixX);
+__main_lnr.Top=(int)(90*fixY);
+__main_lnr.Left=(int)(235*fixX);
+__main_bodcz.Top=(int)(25*fixY);
+__main_bodcz.Left=(int)(250*fixX);
+}
+
+htStreams.Add("_main_ccc",new CStreamWriter(System.IO.Path.Combine(b4pdir,__main_kat+"inkas.tmp"),false, System.Text.Encoding.UTF8));
+if (htStreams.Contains("_main_ccc")) {((IStream)htStreams["_main_ccc"]).Close(); htStreams.Remove("_main_ccc"); System.GC.Collect();}
+_nstr=__main_cbplznaki.SelectedIndex.ToString(cul);
+if (LCompareEqual(_nstr,"0")||LCompareEqual(_nstr,"2")) {
+_nn="852";
+}
+if (LCompareEqual(_nstr,"1")) {
+_nn="1250";
+}
+if (LCompareEqual(_nstr,"3")) {
+_nn="437";
+}
+if (htControls.ContainsKey("__main_bitwise"))
+CEnhancedObject.htShemotAzamim.Remove(htControls["__main_bitwise"]);
+__main_bitwise=new Bitwise.Bitwise((int)((_nn==""?0:double.Parse(_nn,cul))));
+htControls["__main_bitwise"]=__main_bitwise;
+CEnhancedObject.htShemotAzamim[__main_bitwise]="__main_bitwise";
+
+
+__main_timer1.Interval=1000;
+__main_timer1.Enabled=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+timeFormat="HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
+
+__main_formlib.ChangeFont((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","TextBox16"),"Courier New");
+
+__main_mbold("LNazwa");
+__main_mbold("LAdres");
+__main_mbold("LData");
+__main_mbold("LDlug");
+__main_mbold("LNr");
+__main_mbold("LStan");
+__main_mbold("LOds");
+__main_mbold("LGrupa");
+
+__main_mbold("BKs");
+__main_mbold("BInk");
+__main_mbold("BDruk");
+__main_mbold("Braport");
+__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","LStan"),3);
+__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","LNr"),3);
+__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","LDlug"),3);
+__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","LData"),3);
+__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","LOds"),3);
+__main_zapiszlog("INKASCE Open");
+return "";
+}
+catch (Exception e721) {
+
+ShowError(e721, "_main_app_start");
+return "";}
+}
+}
+string __main_zapiszlog(string _sss) {
+{
+try {
+
+htStreams.Add("_main_fps",new CStreamWriter(System.IO.Path.Combine(b4pdir,"INKASCE.LOG"),true, System.Text.Encoding.ASCII));
+((StreamWriter)htStreams["_main_fps"]).WriteLine
+
+(new System.DateTime(System.DateTime.Now.Ticks).ToString(dateFormat, cul)+" "+
+new System.DateTime(System.DateTime.Now.Ticks).ToString(timeFormat, cul)+" "+_sss);
+if (htStreams.Contains("_main_fps")) {((IStream)htStreams["_main_fps"]).Close(); htStreams.Remove("_main_fps"); System.GC.Collect();}
+return "";
+}
+catch (Exception e723) {
+
+ShowError(e723, "_main_zapiszlog");
+return "";}
+}
+}
+string __main_mbold(string _mc) {
+{
+try {
+
+__main_formlib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",_mc),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)));
+return "";
+}
+catch (Exception e728) {
+
+ShowError(e728, "_main_mbold");
+return "";}
+}
+}
+string __main_sprhaslo() {
+{
+try {
+if (LCompareEqual(__main_haslo,"") || RCompareEqual(__main_thaslo.Text,__main_haslo)) {
+return "1";
+}
+__main_info("Błędne hasło");
+return "0";
+}
+catch (Exception e731) {
+
+ShowError(e731, "_main_sprhaslo");
+return "";}
+}
+}
+string __main_thaslo_gotfocus() {
+{
+try {
+inputPanel.Enabled=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+return "";
+}
+catch (Exception e733) {
+
+ShowError(e733, "_main_thaslo_gotfocus");
+return "";}
+}
+}
+string __main_thaslo_lostfocus() {
+{
+try {
+inputPanel.Enabled=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+return "";
+}
+catch (Exception e735) {
+
+ShowError(e735, "_main_thaslo_lostfocus");
+return "";}
+}
+}
+string __main_timer1_tick() {
+{
+try {
+
+
+__main_ltime.Text=new System.DateTime(System.DateTime.Now.Ticks).ToString(dateFormat, cul)+"   "+new System.DateTime(System.DateTime.Now.Ticks).ToString(timeFormat, cul);
+return "";
+}
+catch (Exception e738) {
+
+ShowError(e738, "_main_timer1_tick");
+return "";}
+}
+}
+string __main_testpliku(string _fl) {
+{
+try {
+if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,_fl)).ToString(cul).ToLower(cul)=="false") {
+__main_m0="0";
+{DialogResult ____exttmpbool  = MessageBox.Show("Brak pliku "+_fl,"  Uwaga",MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);}
+}
+
+return "";
+}
+catch (Exception e741) {
+
+ShowError(e741, "_main_testpliku");
+return "";}
+}
+}
+string __main_round0(string _rx,string _b) {
+string functionReturnValue = "";
+{
+try {
+if ((_rx==""?0:double.Parse(_rx,cul))>0) {
+_rx=((_rx==""?0:double.Parse(_rx,cul))+0.0000001).ToString(cul);
+}
+functionReturnValue=System.Math.Round((_rx==""?0:double.Parse(_rx,cul)),(int)((_b==""?0:double.Parse(_b,cul)))).ToString(cul);
+
+return functionReturnValue;
+}
+catch (Exception e744) {
+
+ShowError(e744, "_main_round0");
+return functionReturnValue;}
+}
+}}
+}
