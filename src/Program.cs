@@ -481,8 +481,8 @@ namespace Telnorel {
             // save the parent directory for later use
         	b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
         	cPPC = "true";
-        	if (b4pdir.StartsWith("file:\\")){
-        		b4pdir = b4pdir.Remove(0, 6);
+        	if (b4pdir.StartsWith("file:\\") || b4pdir.StartsWith("file:/")){
+        		b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:/") ? 5 : 6);
         		if(System.Environment.OSVersion.Platform != PlatformID.WinCE){
     				cPPC = "false";
         		}
@@ -500,7 +500,7 @@ namespace Telnorel {
             
 		__main_app_start();
         if (shownForm != null)
-        	Application.Run(shownForm);
+        	Application.Run(mainForm = shownForm);
 		} catch(Exception x){
 		MessageBox.Show ("Error loading program.\n" + x.Message, "Basic4ppc", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 		}

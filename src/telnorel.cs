@@ -61,17 +61,17 @@ namespace Telnorel
 					return "0";
 				}
 				
-				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "Cennik.odb")).ToString(cul).ToLower(cul) =="true")
+				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "CENNIK.ODB")).ToString(cul).ToLower(cul) =="true")
 				{
 					if (LCompareEqual(var__main_czytp, "0"))
 					{
 						
 						  htStreams.Add("_main_fxx"
-  				  ,new CStreamRandom(Path.Combine(b4pdir,var__main_kat + "cennik.odb")
+  				  ,new CStreamRandom(Path.Combine(b4pdir,var__main_kat + "CENNIK.ODB")
 				  ,FileMode.OpenOrCreate
 				  ,FileAccess.ReadWrite));
 						
-						s=(new FileInfo(Path.Combine(b4pdir,var__main_kat + "Cennik.odb")).Length - 373).ToString(cul);
+						s=(new FileInfo(Path.Combine(b4pdir,var__main_kat + "CENNIK.ODB")).Length - 373).ToString(cul);
 						va= Other.GetString((FileStream)htStreams["_main_fxx"],(long)Num(s), 139);
 						idx=(Num(s) + 75).ToString(cul);
 						var__main_sciek="";

@@ -1,11 +1,6 @@
 using Microsoft.WindowsCE.Forms;
 using Telnorel;
 using Telnorel.EnhancedControls;
-using Telnorel.EnhancedForms;
-using Telnorel.BaseControls;
-using Telnorel.GenericControls;
-using Telnorel.Gfx;
-using Telnorel.V3c;
 using System.Windows.Forms;
 namespace Telnorel{
 public partial class b4p {

@@ -636,9 +636,5 @@ namespace Telnorel
                 return ""; 
             } 
         }    
-        private static double NumOrZero(string value)
-        {
-            return value == "" ? 0.0 : double.Parse(value, cul);
-        }
     }
 }

@@ -1,0 +1,34 @@
+using System.IO;
+using Xunit;
+
+namespace Inkas.Tests
+{
+	public class StartTests
+	{
+		[Fact]
+		public void Start_reads_the_card_warns_of_the_licence_code_and_logs_the_open()
+		{
+			Inkas p = new Inkas().Run(x =>
+			{
+				Assert.Equal("INKAS 2022b", x.C("form1").Text);
+				x.Wait(() => x.C("ltime").Text != "");
+				Assert.Matches(@"^\d\d\.\d\d\.\d{4}   \d\d:\d\d:\d\d$", x.C("ltime").Text);
+				Assert.Equal("Łukasz Wójcik   ", x.Var("inkasen"));
+			});
+			Assert.Equal(new[] { "Zły kod dla NIP 111-222-33-44" }, p.Boxes);
+			Assert.Contains("INKASCE Open", p.Read("INKASCE.LOG"));
+		}
+
+		[Fact]
+		public void A_missing_price_list_ends_the_start()
+		{
+			bool ran = false;
+			Inkas p = new Inkas();
+			File.Delete(p.At("CENNIK.ODB"));
+			p.Run(x => ran = true);
+			Assert.Equal(new[] { "Brak pliku CENNIK.ODB", "Wykonaj transmisję cennika - WORKCE opcja 3!" }, p.Boxes);
+			Assert.False(ran);
+			Assert.False(File.Exists(p.At("INKASCE.LOG")));
+		}
+	}
+}
