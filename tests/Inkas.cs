@@ -15,7 +15,7 @@ using Xunit;
 namespace Inkas.Tests
 {
 	/// Starts INKAS as Main does on fresh sample data next to the exe, answers its message boxes
-	/// by the rules given ("text=Button", default Yes or OK) and records their texts, runs the test's
+	/// by the rules given ("text=Button", each used once, in order; else Yes or OK) and records their texts, runs the test's
 	/// steps inside the program's message loop, then ends it.
 	public class Inkas
 	{
@@ -24,12 +24,12 @@ namespace Inkas.Tests
 		public b4p B;
 		public readonly List<string> Boxes = new List<string>();
 		public bool AllowErrors;
-		readonly string[] rules;
+		readonly List<string> rules;
 		readonly HashSet<Form> answered = new HashSet<Form>();
 
 		public Inkas(params string[] rules)
 		{
-			this.rules = rules;
+			this.rules = rules.ToList();
 			foreach (string f in Directory.GetFiles(Dir))
 				if (new[] { ".odb", ".prn", ".cfg", ".log", ".tmp", ".txt", ".dat" }.Contains(Path.GetExtension(f).ToLowerInvariant()))
 					File.Delete(f);
@@ -43,30 +43,34 @@ namespace Inkas.Tests
 		public Inkas Run(Action<Inkas> steps = null)
 		{
 			Exception failure = null;
+			B = null;
 			Thread t = new Thread(() =>
 			{
-				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-				bool started = false;
-				timer.Tick += delegate
+				// one timer answers the boxes, the other runs the steps: a timer does not tick inside its own tick
+				System.Windows.Forms.Timer answers = new System.Windows.Forms.Timer { Interval = 50 }, run = new System.Windows.Forms.Timer { Interval = 50 };
+				answers.Tick += delegate { Answer(); };
+				run.Tick += delegate
 				{
-					Answer();
 					B = B ?? (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
-					if (started || B == null || B.mainForm == null || B.quitFlag)
+					if (B == null || B.mainForm == null || B.quitFlag)
 						return;
-					started = true;
+					run.Stop();
 					try { if (steps != null) steps(this); }
 					catch (Exception e) { failure = e; }
 					if (!B.quitFlag)
 						B.CloseProgram();
 				};
-				timer.Start();
+				answers.Start();
+				run.Start();
 				try { typeof(b4p).GetMethod("Main", Any).Invoke(null, new object[] { new string[0] }); }
 				catch (Exception e) { failure = failure ?? e; }
-				timer.Dispose();
+				answers.Dispose();
+				run.Dispose();
 			});
 			t.SetApartmentState(ApartmentState.STA);
+			t.IsBackground = true;
 			t.Start();
-			if (!t.Join(TimeSpan.FromMinutes(3)))
+			if (!t.Join(TimeSpan.FromMinutes(2)))
 			{
 				t.Abort();
 				throw new TimeoutException("INKAS did not end; boxes: " + string.Join(" | ", Boxes));
@@ -88,6 +92,7 @@ namespace Inkas.Tests
 				Boxes.Add(text);
 				List<Button> buttons = f.Controls.OfType<Button>().ToList();
 				string rule = rules.FirstOrDefault(r => text.Contains(r.Substring(0, r.LastIndexOf('='))));
+				rules.Remove(rule);
 				string answer = rule != null ? rule.Substring(rule.LastIndexOf('=') + 1) : buttons.Any(b => b.Text == "Yes") ? "Yes" : "OK";
 				buttons.First(b => b.Text == answer).PerformClick();
 			}
