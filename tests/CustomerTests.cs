@@ -29,8 +29,8 @@ namespace Inkas.Tests
 			{
 				Open(x);
 				Assert.Equal("frminkas", x.Shown);
-				Assert.Equal(new[] { "Kowalski Jan", "Wodnowo, ul. Polna 1", "0.00", "1250", "15.09.2024", "WM123456", "Nrf.:", "1/  6" },
-					new[] { "lnazwa", "ladres", "ldlug", "lstan", "ldata", "lnr", "lb0", "lrec" }.Select(c => x.C(c).Text.Trim()));
+				Assert.Equal(new[] { "Kowalski Jan", "Wodnowo, ul. Polna 1", "0.00", "1250", "15.09.2024", "WM123456", "Nrf.:", "A P 0", "1/  6" },
+					new[] { "lnazwa", "ladres", "ldlug", "lstan", "ldata", "lnr", "lb0", "lgrupa", "lrec" }.Select(c => x.C(c).Text.Trim()));
 				x.Click("im4");
 				Assert.Equal("Wiśniewska Anna", x.C("lnazwa").Text.Trim());
 				Assert.Equal("Rycz:", x.C("lb0").Text);

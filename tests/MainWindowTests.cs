@@ -123,6 +123,8 @@ namespace Inkas.Tests
 			{
 				x.Click("bdruk");
 				Assert.Equal("frmdrukarka", x.Shown);
+				x.Keys("bzapiszdruk", "3");
+				Assert.True(x.C("cbport").Focused);
 				x.Keys("bzapiszdruk", "67");
 				Assert.True(((CheckBox)x.C("cbbold")).Checked && ((CheckBox)x.C("cbdrobny")).Checked);
 				x.Keys("bzapiszdruk", "8");
@@ -176,6 +178,7 @@ namespace Inkas.Tests
 				Assert.Equal("ID: X1112223344", x.C("lid").Text);
 				((CheckBox)x.C("cbvk")).Checked = true;
 				((CheckBox)x.C("fdaty")).Checked = true;
+				((CheckBox)x.C("cbscreen")).Checked = true;
 				((RadioButton)x.C("radiobtns0")).Checked = true;
 				x.Click("radiobtns0");
 				Assert.Equal(new System.Drawing.Rectangle(20, 80, 200, 35), x.C("bink").Bounds);
@@ -187,7 +190,7 @@ namespace Inkas.Tests
 				Assert.True(x.C("bkey1").Visible && x.C("bkey46").Visible);
 			});
 			string cfg = p.Read("inkas.cfg");
-			Assert.Equal("101", "" + cfg[10] + cfg[14] + cfg[17]);
+			Assert.Equal("1101", "" + cfg[10] + cfg[11] + cfg[14] + cfg[17]);
 		}
 
 		[Fact]
