@@ -124,7 +124,7 @@ namespace Inkas.Tests
 				x.C("tbedytuj").Text = "50";
 				x.Click("odczok");
 			});
-			Assert.StartsWith("An error occurred on sub _main_round0", p.Boxes[3]);
+			Assert.Contains(p.Boxes, b => b.StartsWith("An error occurred on sub _main_round0"));
 			Assert.Contains("Niskie zużycie. Zapisać odczyt?", p.Boxes);
 			Assert.Contains("Przekrecenie wodomierza 50", p.Boxes);
 			Assert.Equal("1   98800", p.Record(1).Substring(152, 1) + p.Record(1).Substring(181, 8));

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Inkas.Tests
@@ -11,7 +12,7 @@ namespace Inkas.Tests
 			Inkas p = new Inkas().Run(x =>
 			{
 				Assert.Equal("INKAS 2022b", x.C("form1").Text);
-				x.Wait(() => x.C("ltime").Text != "");
+				x.Wait(() => Regex.IsMatch(x.C("ltime").Text, @"^\d\d\.\d\d\.\d{4}   \d\d:\d\d:\d\d$"));
 				Assert.Matches(@"^\d\d\.\d\d\.\d{4}   \d\d:\d\d:\d\d$", x.C("ltime").Text);
 				Assert.Equal("Łukasz Wójcik   ", x.Var("inkasen"));
 			});
