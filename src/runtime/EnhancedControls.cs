@@ -46,7 +46,7 @@ namespace Telnorel.EnhancedControls
 				if (Raise(name, ev.Name)) return;
 		}
 
-		/// calls the sub of a control's event (the sub joined at run time, or the one named <name>_<event>) with b4p's sender set to the control's name
+		/// calls the sub of a control's event (the one joined at run time, else the one named after the control and the event), with b4p's sender set to the control's name
 		public bool Raise(string name, string eventName, params object[] args)
 		{
 			if (b.quitFlag || name == null) return false;
