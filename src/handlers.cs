@@ -81,12 +81,11 @@ namespace Telnorel
 		/// Kalkulator: klawisz to tekst przycisku (0-9 . + - * / = C)
 		private String __main_calcb_click()
 		{
-			Func<String, double> Num = x => x == "" ? 0d : double.Parse(x, cul);
 			Func<String, String, String, String> Licz = (a, op, b) =>
-				op == "+" ? (Num(a) + Num(b)).ToString(cul) :
-				op == "-" ? (Num(a) - Num(b)).ToString(cul) :
-				op == "*" ? (Num(a) * Num(b)).ToString(cul) :
-				op == "/" ? (Num(a) / Num(b)).ToString(cul) : b;
+				op == "+" ? (NumOrZero(a) + NumOrZero(b)).ToString(cul) :
+				op == "-" ? (NumOrZero(a) - NumOrZero(b)).ToString(cul) :
+				op == "*" ? (NumOrZero(a) * NumOrZero(b)).ToString(cul) :
+				op == "/" ? (NumOrZero(a) / NumOrZero(b)).ToString(cul) : b;
 			try
 			{
 				var__main_klawisz = ((IText)htControls[sender]).Text;
@@ -151,12 +150,13 @@ namespace Telnorel
 		/// Podgląd wydruku: linie pliku mraptxt w TextBox16
 		private String __main_frmnot_show()
 		{
+			String f = Path.Combine(b4pdir, var__main_mraptxt);
 			try
 			{
 				__main_textbox16.Items.Clear();
-				if (File.Exists(Path.Combine(b4pdir, var__main_mraptxt)))
+				if (File.Exists(f))
 				{
-					__main_textbox16.Items.AddRange(File.ReadAllLines(Path.Combine(b4pdir, var__main_mraptxt), Encoding.UTF8));
+					__main_textbox16.Items.AddRange(File.ReadAllLines(f, Encoding.UTF8));
 				}
 				return "";
 			}

@@ -23,9 +23,15 @@ namespace Telnorel.EnhancedControls
 				methods[m.Name] = m;
 		}
 
+		/// the program running on this thread
+		internal static b4p B
+		{
+			get { return (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p")); }
+		}
+
 		internal static CEnhancedObject Current
 		{
-			get { return ((b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"))).CEnhancedObject; }
+			get { return B.CEnhancedObject; }
 		}
 
 		public object GetControlStringOrRef(string module, string name)
@@ -127,7 +133,6 @@ namespace Telnorel.EnhancedControls
 		{
 			StartPosition = FormStartPosition.Manual;
 			Location = new Point(0, 0);
-			ClientSize = new Size(480, 640);
 			Font = new Font(FontFamily.GenericSansSerif, 11f);
 		}
 
@@ -155,7 +160,7 @@ namespace Telnorel.EnhancedControls
 
 		b4p B
 		{
-			get { return (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p")); }
+			get { return CEnhancedObject.B; }
 		}
 
 		bool AskClose()
