@@ -123,6 +123,8 @@ namespace Inkas.Tests
 			{
 				x.Click("bdruk");
 				Assert.Equal("frmdrukarka", x.Shown);
+				Assert.Equal("0 0", x.C("num1").Text + " " + x.C("num2").Text);
+				((NumericUpDown)x.C("num2")).Value = 4;
 				x.Keys("bzapiszdruk", "3");
 				Assert.True(x.C("cbport").Focused);
 				x.Keys("bzapiszdruk", "67");
@@ -144,6 +146,7 @@ namespace Inkas.Tests
 			});
 			Assert.Equal("39", p.Read("inkas.cfg").Substring(4, 2));
 			Assert.Contains("Zapis ustawien drukarki", p.Read("INKASCE.LOG"));
+			p.Run(x => Assert.Equal("4", x.C("num2").Text));
 		}
 
 		[Fact]
