@@ -246,6 +246,12 @@ namespace Telnorel {
 			}
 			catch (System.Exception ex)
 			{
+				if (htStreams.Contains("_main_ccc"))
+				{
+					((IStream)htStreams["_main_ccc"]).Close();
+					htStreams.Remove("_main_ccc");
+					GC.Collect();
+				}
 				ShowError(ex, "_main_zb");
 				result ="";
 			}

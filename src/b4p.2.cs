@@ -255,7 +255,7 @@ public partial class b4p
 			{
 			    var__main_fkpos = var__main_zz;
 			    __main_fkmove2("0");
-			    if(var__main_fknrew.IndexOf(var__main_nrew,0).ToString(cul) == "1" && var__main_fkstatus.ToLower(cul) == "1".ToLower(cul))
+			    if(var__main_fknrew.IndexOf(var__main_nrew,0).ToString(cul) == "0" && var__main_fkstatus.ToLower(cul) == "1".ToLower(cul))
 			    {
 			        __main_fkmove0();
 			        var__main_fkdata2 = var__main_datas;

@@ -976,6 +976,12 @@ namespace Telnorel
             }
             catch (System.Exception ex_)
             {
+                if (htStreams.Contains("_main_cc"))
+                {
+                    ((IStream)htStreams["_main_cc"]).Close();
+                    htStreams.Remove("_main_cc");
+                    System.GC.Collect();
+                }
                 ShowError(ex_, "_main_oblicz");
                 ret = "";
             }

@@ -402,7 +402,7 @@ namespace Telnorel
 				,FileMode.OpenOrCreate
 				,FileAccess.ReadWrite));
 				
-				id= (new FileInfo(Path.Combine(b4pdir,"FIRMA.ODB")).Length / 72d).ToString(cul);
+				id= (new FileInfo(Path.Combine(b4pdir,var__main_kat + "FIRMA.ODB")).Length / 72d).ToString(cul);
 				ikod="1";
 				iln= Num(id);
 				id1=Num(ikod);
@@ -565,6 +565,7 @@ namespace Telnorel
 			}
 			catch (Exception ee)
 			{
+				{ if (htStreams.Contains("_main_f1")) { ((IStream)htStreams["_main_f1"]).Close(); htStreams.Remove("_main_f1"); System.GC.Collect(); } }
 				ShowError(ee, "_main_testdr");
 				s="";
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -98,6 +99,22 @@ namespace Inkas.Tests
 			Assert.Contains("POTWIERDZENIE ODBIORU FAKTURY", print);
 			Assert.Contains("BLANKIET PROGNOZOWY 1", print);
 			Assert.Contains("FAKTURA NR FV/10001/00041/A/", Port(p));
+			// an empty invoice counter fails the invoice, and the counter's file is let go
+			p = new Inkas("Pobierasz FV=No") { AllowErrors = true };
+			File.WriteAllBytes(p.At("nrrach.odb"), new byte[0]);
+			p.Run(x =>
+			{
+				Open(x);
+				x.Keys("bodcz", "\r");
+				x.C("tbedytuj").Text = "1310";
+				x.Click("odczok");
+				x.Keys("bodcz", "\u001b");
+				x.Click("bdruk");
+				x.Keys("bzapiszdruk", "9");
+			});
+			Assert.Equal(new[] { "An error occurred on sub _main_inkas2" }, p.Boxes.Where(b => b.StartsWith("An error")).Select(b => b.Split('.')[0]));
+			Assert.Equal("1", p.Record(1).Substring(152, 1));
+			Assert.True(File.Exists(p.At("inkas.cfg")));
 		}
 
 		[Fact]
@@ -190,10 +207,24 @@ namespace Inkas.Tests
 				x.C("tbedytuj").Text = "830";
 				x.Click("odczok");
 				Assert.Equal("  5/  6", x.C("lrec").Text);
+			});
+			// the sub-meter was read on an earlier day: the FZV prices it again up to today
+			byte[] book = File.ReadAllBytes(p.At("ks1001.odb"));
+			string point = p.Record(6);
+			Encoding.ASCII.GetBytes("20241010").CopyTo(book, 5 * 252 + 123);
+			Encoding.ASCII.GetBytes("     9.99").CopyTo(book, 5 * 252 + 190);
+			File.WriteAllBytes(p.At("ks1001.odb"), book);
+			p.Run(x =>
+			{
+				Open(x);
+				((ComboBox)x.C("cbklient")).SelectedIndex = 10;
+				x.Click("im6");
+				x.Click("im3");
 				x.Keys("bodcz", "\r");
 				x.C("tbedytuj").Text = "5100";
 				x.Click("odczok");
 			});
+			Assert.Equal(point.Substring(123, 8) + point.Substring(190, 9), p.Record(6).Substring(123, 8) + p.Record(6).Substring(190, 9));
 			Assert.Contains(" UWAGA!  Wodomierz główny!", p.Boxes);
 			Assert.Equal(2, p.Boxes.Count(b => b.StartsWith("Można wystawić FZV")));
 			Assert.Contains("Przygotować FZV?", p.Boxes);
@@ -204,20 +235,49 @@ namespace Inkas.Tests
 			Assert.Contains("Korekta     30.0 m3 składa się z poboru następujących punktów:", print);
 			Assert.Contains("| Nr punktu:10002002", print);
 			Assert.Contains("Zużycie:      70 |", print);
+			// an empty invoice counter fails the FZV, and the counter's file is let go
+			p = new Inkas("Pobierasz FV=No") { AllowErrors = true };
+			File.WriteAllBytes(p.At("nrrach.odb"), new byte[0]);
+			p.Run(x =>
+			{
+				Open(x);
+				((ComboBox)x.C("cbklient")).SelectedIndex = 10;
+				x.Click("im6");
+				foreach (string reading in new[] { "830", "5100" })
+				{
+					x.Keys("bodcz", "\r");
+					x.C("tbedytuj").Text = reading;
+					x.Click("odczok");
+				}
+				x.Keys("bodcz", "\u001b");
+				x.Click("bdruk");
+				x.Keys("bzapiszdruk", "9");
+			});
+			Assert.Equal(new[] { "An error occurred on sub _main_zb" }, p.Boxes.Where(b => b.StartsWith("An error")).Select(b => b.Split('.')[0]));
+			Assert.True(File.Exists(p.At("inkas.cfg")));
 		}
 
 		[Fact]
 		public void An_invoiced_record_is_reprinted()
 		{
-			Inkas p = new Inkas().Run(x =>
+			Action<Inkas> reprint = x =>
 			{
 				Open(x);
 				((ComboBox)x.C("cbklient")).SelectedIndex = 2;
 				x.Keys("bodcz", "\r");
-			});
+			};
+			Inkas p = new Inkas().Run(reprint);
 			Assert.Contains("Wydruk faktury?", p.Boxes);
 			Assert.Contains("| FAKTURA NR FV/10001/40/A/2024", p.Read("print.txt"));
 			Assert.Equal("3", p.Record(4).Substring(152, 1));
+			// the 'R' plant: names begin with the payer's code, the second slip carries the bar code of date and amount
+			p = new Inkas();
+			File.WriteAllText(p.At("CENNIK.ODB"), File.ReadAllText(p.At("CENNIK.ODB"), Encoding.GetEncoding(28591)).Replace("## T2T NNAT", "## T2T NNRT"), Encoding.GetEncoding(28591));
+			byte[] book = File.ReadAllBytes(p.At("ks1001.odb"));
+			Encoding.ASCII.GetBytes("000123").CopyTo(book, 3 * 252 + 24);
+			File.WriteAllBytes(p.At("ks1001.odb"), book);
+			p.Run(reprint);
+			Assert.Contains("\u001dkF\u000c202400055469\0", p.Read("print.txt"));
 		}
 
 		[Fact]

@@ -135,6 +135,10 @@ namespace Inkas.Tests
 				Assert.Contains("\u001dkF\u001a04123456789012345678901234", x.Read("print.txt"));
 				byte[] port = File.ReadAllBytes(x.At("COM5.prn"));
 				Assert.Contains("Polskie znaki: A\u008fC\u0095", new string(port.Select(b => (char)b).ToArray()));
+				x.Keys("bzapiszdruk", "678");
+				byte[] sent = (byte[])x.Var("mybuffer");
+				port = File.ReadAllBytes(x.At("COM5.prn"));
+				Assert.Equal(sent.Skip(sent.Length / 2048 * 2048).Concat(new byte[2048 - sent.Length % 2048]), port.Skip(port.Length - 2048));
 				File.Delete(x.At("COM5.prn"));
 				((ComboBox)x.C("cbport")).SelectedIndex = 9;
 				((ComboBox)x.C("cbdruk")).SelectedIndex = 3;
@@ -168,6 +172,9 @@ namespace Inkas.Tests
 				string port = new string(File.ReadAllBytes(x.At("COM5.prn")).Select(b => (char)b).ToArray());
 				Assert.Contains("Rozliczenie inkasenta", port);
 				Assert.DoesNotContain(x.Boxes, b => b.Contains("Wydrukować raport?"));
+				((ComboBox)x.C("cbdruk")).SelectedIndex = 6;
+				x.Call("zapiszdr");
+				Assert.EndsWith("\u001b]Q1\u001b2", (string)x.Var("reset"));
 			});
 		}
 

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Text;
 using Xunit;
 
 namespace Inkas.Tests
@@ -8,7 +10,9 @@ namespace Inkas.Tests
 		[Fact]
 		public void Amount_is_priced_over_two_periods_net_or_gross_and_a_group_without_prices_is_refused()
 		{
-			Inkas p = new Inkas().Run(x =>
+			Inkas p = new Inkas { AllowErrors = true };
+			File.WriteAllText(p.At("CENNIK.ODB"), File.ReadAllText(p.At("CENNIK.ODB"), Encoding.GetEncoding(28591)).Replace("B  20240101     5.50", "B  20240101     5,50"), Encoding.GetEncoding(28591));
+			p.Run(x =>
 			{
 				x.Set("fkgrupa", "A PW");
 				x.Set("fkdata1", "20240915");
@@ -18,8 +22,13 @@ namespace Inkas.Tests
 				Assert.Equal("723.77", x.Call("oblicz", "60", "0"));
 				x.Set("fkgrupa", "Q PW");
 				Assert.Equal("0", x.Call("oblicz", "60", "0"));
+				x.Set("fkgrupa", "B PW");
+				Assert.Equal("", x.Call("oblicz", "60", "0"));
+				x.Set("fkgrupa", "A PW");
+				Assert.Equal("723.77", x.Call("oblicz", "60", "0"));
 			});
 			Assert.Contains("Brak cen-15.09.2024-Q ", p.Boxes);
+			Assert.Single(p.Boxes, b => b.StartsWith("An error occurred on sub _main_oblicz"));
 		}
 
 		[Fact]

@@ -94,7 +94,7 @@ if((double) var__main_iban[0].ToString(cul)[0]>(double)"0"[0])
 if(LCompareEqual(var__main_i, "2"))
 {
 s +=__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix(((System.Convert.ToDouble(((var__main_r1 == "") ? (double?)null : Convert.ToDouble(var__main_r1, cul)), cul)) * (100)).ToString(cul), "0", ((8) * (-1)).ToString(cul)));
-__main_drukkod(s);
+__main_mlinia(__main_drukkod(s));
 __main_lprintm(var__main_reset + "     " +__main_rozbij(s));
 }
 }

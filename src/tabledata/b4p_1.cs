@@ -32,7 +32,7 @@ else
 {
 System.Array.Copy(var__main_mybuffer, (int)double.Parse(s, cul), var__main_mybuffer2, 0, (int)((double.Parse(si, cul)) - (double.Parse(s, cul))));
 k = ((double.Parse(si, cul)) - (double.Parse(s, cul))).ToString(cul);
-while ((double.Parse(k, cul)) < 2048 && (double.Parse(k, cul)) < (double.Parse(si, cul)))
+while ((double.Parse(k, cul)) < 2048)
 {
 var__main_mybuffer2[(int)double.Parse(k, cul)] = new byte();
 k = ((double.Parse(k, cul)) + 1).ToString(cul);
@@ -403,7 +403,7 @@ case "2" :
 case "5" : 
 case "6" : 
 case "7" : 
-if (LCompareEqual(var__main_drobny, "0"))
+if (LCompareEqual(var__main_drobny, "false"))
 {
 var__main_opoz = "4";
 }
@@ -436,7 +436,7 @@ if (LCompareEqual(var__main_pdruk, "7"))
 var__main_prnw1 = var__main_prnw1 + "     ";
 var__main_opoz = "0";
 var__main_prnw0 = ('\r').ToString(cul) + ('\n').ToString(cul) + var__main_esc + "W" + ('\0').ToString(cul) + var__main_esc + "j" + ('\u0011').ToString(cul);
-if (!LCompareEqual(var__main_drobny, "0"))
+if (!LCompareEqual(var__main_drobny, "false"))
 {
 var__main_reset = var__main_reset + var__main_esc + "]Q0";
 }
