@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -209,11 +208,9 @@ namespace Inkas.Tests
 				Assert.Equal("  5/  6", x.C("lrec").Text);
 			});
 			// the sub-meter was read on an earlier day: the FZV prices it again up to today
-			byte[] book = File.ReadAllBytes(p.At("ks1001.odb"));
 			string point = p.Record(6);
-			Encoding.ASCII.GetBytes("20241010").CopyTo(book, 5 * 252 + 123);
-			Encoding.ASCII.GetBytes("     9.99").CopyTo(book, 5 * 252 + 190);
-			File.WriteAllBytes(p.At("ks1001.odb"), book);
+			p.Put(6, 123, "20241010");
+			p.Put(6, 190, "     9.99");
 			p.Run(x =>
 			{
 				Open(x);
@@ -272,10 +269,8 @@ namespace Inkas.Tests
 			Assert.Equal("3", p.Record(4).Substring(152, 1));
 			// the 'R' plant: names begin with the payer's code, the second slip carries the bar code of date and amount
 			p = new Inkas();
-			File.WriteAllText(p.At("CENNIK.ODB"), File.ReadAllText(p.At("CENNIK.ODB"), Encoding.GetEncoding(28591)).Replace("## T2T NNAT", "## T2T NNRT"), Encoding.GetEncoding(28591));
-			byte[] book = File.ReadAllBytes(p.At("ks1001.odb"));
-			Encoding.ASCII.GetBytes("000123").CopyTo(book, 3 * 252 + 24);
-			File.WriteAllBytes(p.At("ks1001.odb"), book);
+			p.Replace("CENNIK.ODB", "## T2T NNAT", "## T2T NNRT");
+			p.Put(4, 24, "000123");
 			p.Run(reprint);
 			Assert.Contains("\u001dkF\u000c202400055469\0", p.Read("print.txt"));
 		}

@@ -124,6 +124,21 @@ namespace Inkas.Tests
 			}
 		}
 
+		/// writes text over the n-th record of a book from the given column
+		public void Put(int n, int at, string text, string book = "ks1001.odb")
+		{
+			byte[] b = File.ReadAllBytes(At(book));
+			Encoding.ASCII.GetBytes(text).CopyTo(b, (n - 1) * 252 + at);
+			File.WriteAllBytes(At(book), b);
+		}
+
+		/// replaces text in a data file kept in single-byte characters
+		public void Replace(string file, string from, string to)
+		{
+			Encoding latin = Encoding.GetEncoding(28591);
+			File.WriteAllText(At(file), File.ReadAllText(At(file), latin).Replace(from, to), latin);
+		}
+
 		public object Var(string name) { return typeof(b4p).GetField("var__main_" + name, Any).GetValue(B); }
 
 		public void Set(string name, object value) { typeof(b4p).GetField("var__main_" + name, Any).SetValue(B, value); }

@@ -1,5 +1,3 @@
-using System.IO;
-using System.Text;
 using Xunit;
 
 namespace Inkas.Tests
@@ -11,7 +9,7 @@ namespace Inkas.Tests
 		public void Amount_is_priced_over_two_periods_net_or_gross_and_a_group_without_prices_is_refused()
 		{
 			Inkas p = new Inkas { AllowErrors = true };
-			File.WriteAllText(p.At("CENNIK.ODB"), File.ReadAllText(p.At("CENNIK.ODB"), Encoding.GetEncoding(28591)).Replace("B  20240101     5.50", "B  20240101     5,50"), Encoding.GetEncoding(28591));
+			p.Replace("CENNIK.ODB", "B  20240101     5.50", "B  20240101     5,50");
 			p.Run(x =>
 			{
 				x.Set("fkgrupa", "A PW");
