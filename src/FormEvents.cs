@@ -9,11 +9,6 @@ namespace Telnorel
 {
 public partial class b4p
 {
-	private double ToNumber(String s)
-	{
-		return s == "" ? 0d : double.Parse(s, cul);
-	}
-
 	private String __main_inkas2()
     {
         String a = "";
@@ -31,15 +26,15 @@ public partial class b4p
 			if (__main_lefts(var__main_fkpodl, "1") == "G")
 			{
 				var__main_m8 = __main_liczuz("0");
-				var__main_fkkorekta = __main_fix(__main_round0((ToNumber(var__main_m8) * ToNumber(var__main_fkwiw)).ToString(cul), "1"), var__main_zaokr, "7");
-				var__main_fkkwota = __main_fix(__main_oblicz((ToNumber(var__main_fkzuzycie) - ToNumber(var__main_fkkorekta)).ToString(cul), "0"), "2", "9");
+				var__main_fkkorekta = __main_fix(__main_round0((NumOrZero(var__main_m8) * NumOrZero(var__main_fkwiw)).ToString(cul), "1"), var__main_zaokr, "7");
+				var__main_fkkwota = __main_fix(__main_oblicz((NumOrZero(var__main_fkzuzycie) - NumOrZero(var__main_fkkorekta)).ToString(cul), "0"), "2", "9");
 				__main_fkupdate();
-				if (ToNumber(var__main_m9) > 0.0)
+				if (NumOrZero(var__main_m9) > 0.0)
 				{
 					a = "Nie odczytano podlicznikow !" + '\r';
 					if (__main_lefts(var__main_fkind, "1")[0] != 'N' && __main_taknie(a + "Wystawić FV?") == "1")
 					{
-						if (ToNumber(var__main_fkzuzycie) <= ToNumber(var__main_fkkorekta))
+						if (NumOrZero(var__main_fkzuzycie) <= NumOrZero(var__main_fkkorekta))
 						{
 							__main_info("Nie moge wystawić FV. Zużycie < 0");
 							var__main_czyrach = "0";
@@ -56,10 +51,10 @@ public partial class b4p
 					}
 				}
 			}
-			if (ToNumber(var__main_fkzuzycie) < ToNumber(var__main_fkkorekta))
+			if (NumOrZero(var__main_fkzuzycie) < NumOrZero(var__main_fkkorekta))
 			{
 				a = " Zużycie na WG<0." + '\r';
-				if (ToNumber(var__main_m6) < ToNumber(var__main_fkkorekta) - ToNumber(var__main_fkzuzycie))
+				if (NumOrZero(var__main_m6) < NumOrZero(var__main_fkkorekta) - NumOrZero(var__main_fkzuzycie))
 				{
 					if (__main_taknie(a + "Podwyższyć stan WG?") == "0")
 					{
@@ -73,7 +68,7 @@ public partial class b4p
 				}
 				else
 				{
-					var__main_m7 = (ToNumber(var__main_fkkorekta) - ToNumber(var__main_fkzuzycie)).ToString(cul);
+					var__main_m7 = (NumOrZero(var__main_fkkorekta) - NumOrZero(var__main_fkzuzycie)).ToString(cul);
 					var__main_fkkorekta = __main_fix(var__main_fkzuzycie, var__main_zaokr, "7");
 					__main_liczuz("4");
 				}
@@ -83,11 +78,11 @@ public partial class b4p
 			{
 				return "";
 			}
-			if (CompareEqual((ToNumber(var__main_fkzuzycie) + 0.0).ToString(cul), (ToNumber(var__main_fkkorekta) + 0.0).ToString(cul)) && __main_taknie("Zużycie=0. Wystawić FV?") == "0")
+			if (CompareEqual((NumOrZero(var__main_fkzuzycie) + 0.0).ToString(cul), (NumOrZero(var__main_fkkorekta) + 0.0).ToString(cul)) && __main_taknie("Zużycie=0. Wystawić FV?") == "0")
 			{
 				return "";
 			}
-			var__main_fkkwota = __main_fix(__main_oblicz((ToNumber(var__main_fkzuzycie) - ToNumber(var__main_fkkorekta)).ToString(cul), "0"), "2", "9");
+			var__main_fkkwota = __main_fix(__main_oblicz((NumOrZero(var__main_fkzuzycie) - NumOrZero(var__main_fkkorekta)).ToString(cul), "0"), "2", "9");
 			if (var__main_fkkwota.IndexOf("*", 0) > 0)
 			{
 				__main_info("Kwota faktury jest wieksza od 1 mln !!!");
@@ -99,13 +94,13 @@ public partial class b4p
 			var__main_kw1 = var__main_fkkwota;
 			b = var__main_fkdlug;
 			c = var__main_fkods;
-			if (ToNumber(b) > 0.0 || __main_lefts(var__main_fkind, "1").ToUpper(cul) == "Z")
+			if (NumOrZero(b) > 0.0 || __main_lefts(var__main_fkind, "1").ToUpper(cul) == "Z")
 			{
 				d = var__main_kw1;
 			}
 			else
 			{
-				d = (ToNumber(var__main_kw1) + ToNumber(b)).ToString(cul);
+				d = (NumOrZero(var__main_kw1) + NumOrZero(b)).ToString(cul);
 			}
 			var__main_fkinkas = __main_fix(d, "2", "9");
 			var__main_fkstatus = "1";
@@ -135,9 +130,9 @@ public partial class b4p
 				g = var__main_fkpos;
 				i = "0";
 				m = "0";
-				while (ToNumber(m) < ToNumber(var__main_fkcount))
+				while (NumOrZero(m) < NumOrZero(var__main_fkcount))
 				{
-					m = (ToNumber(m) + 1.0).ToString(cul);
+					m = (NumOrZero(m) + 1.0).ToString(cul);
 					var__main_fkpos = m;
 					__main_fkmove2("0");
 					__main_infox(m);
@@ -162,9 +157,9 @@ public partial class b4p
 					var__main_fkpos = g;
 					__main_fkmove0();
 					m = "0";
-					while (ToNumber(m) < ToNumber(var__main_fkcount))
+					while (NumOrZero(m) < NumOrZero(var__main_fkcount))
 					{
-						m = (ToNumber(m) + 1.0).ToString(cul);
+						m = (NumOrZero(m) + 1.0).ToString(cul);
 						var__main_fkpos = m;
 						__main_fkmove2("0");
 						if (var__main_fknrew.IndexOf(e, 0) == 0 && var__main_fkstatus[0] > 48)
@@ -183,10 +178,10 @@ public partial class b4p
 				return "";
 			}
 			a = "Do zapłaty:" + var__main_fkinkas + '\r';
-			if (ToNumber(b) + ToNumber(c) > 0.0)
+			if (NumOrZero(b) + NumOrZero(c) > 0.0)
 			{
-				a = a + "Dług+odsetki" + __main_fix((ToNumber(b) + ToNumber(c)).ToString(cul), "2", "8") + '\r';
-				a = a + "Kwota razem:" + __main_fix((ToNumber(b) + ToNumber(c) + ToNumber(var__main_fkinkas)).ToString(cul), "2", "8") + '\r';
+				a = a + "Dług+odsetki" + __main_fix((NumOrZero(b) + NumOrZero(c)).ToString(cul), "2", "8") + '\r';
+				a = a + "Kwota razem:" + __main_fix((NumOrZero(b) + NumOrZero(c) + NumOrZero(var__main_fkinkas)).ToString(cul), "2", "8") + '\r';
 			}
 			if (__main_taknie(a + "Chcesz drukować FV na kwotę " + var__main_fkinkas + " zł?") == "1")
 			{
@@ -279,27 +274,27 @@ public partial class b4p
 				__main_wprodczyt();
 				return "";
 			}
-			if (ToNumber(var__main_fkstan1) <= ToNumber(a) && this.Other.SubString(var__main_fkgrupa, 3, 1) == "W")
+			if (NumOrZero(var__main_fkstan1) <= NumOrZero(a) && this.Other.SubString(var__main_fkgrupa, 3, 1) == "W")
 			{
-				var__main_m9 = __main_round0((ToNumber(var__main_fkwiw) * (ToNumber(a) - ToNumber(var__main_fkstan1)) * 2.0).ToString(cul), "1");
-				var__main_m8 = (ToNumber(var__main_fksrednia) * double.Parse(__main_datediff(var__main_datas, var__main_fkdata1), cul) / 30.5).ToString(cul);
-				if (ToNumber(var__main_m9) < ToNumber(var__main_m8) && __main_taknie("Niskie zużycie. Zapisać odczyt?") == "0")
+				var__main_m9 = __main_round0((NumOrZero(var__main_fkwiw) * (NumOrZero(a) - NumOrZero(var__main_fkstan1)) * 2.0).ToString(cul), "1");
+				var__main_m8 = (NumOrZero(var__main_fksrednia) * double.Parse(__main_datediff(var__main_datas, var__main_fkdata1), cul) / 30.5).ToString(cul);
+				if (NumOrZero(var__main_m9) < NumOrZero(var__main_m8) && __main_taknie("Niskie zużycie. Zapisać odczyt?") == "0")
 				{
 					__main_wprodczyt();
 					return "";
 				}
 			}
-			if (ToNumber(var__main_fkstan1) > ToNumber(a))
+			if (NumOrZero(var__main_fkstan1) > NumOrZero(a))
 			{
 				if (__main_taknie("Przekrecenie wodomierza " + a) == "0")
 				{
 					return "";
 				}
-				var__main_fkzuzycie = __main_fix(__main_round0((ToNumber(var__main_fkwiw) * (10.0 * new DDouble(double.Parse(this.Other.SubString(var__main_fkind, 1, 1), cul))) - ToNumber(var__main_fkstan1) + ToNumber(a)).ToString(cul), "1"), var__main_zaokr, "8");
+				var__main_fkzuzycie = __main_fix(__main_round0((NumOrZero(var__main_fkwiw) * (10.0 * new DDouble(double.Parse(this.Other.SubString(var__main_fkind, 1, 1), cul))) - NumOrZero(var__main_fkstan1) + NumOrZero(a)).ToString(cul), "1"), var__main_zaokr, "8");
 			}
 			else
 			{
-				var__main_fkzuzycie = __main_fix(__main_round0((ToNumber(var__main_fkwiw) * (ToNumber(a) - ToNumber(var__main_fkstan1))).ToString(cul), "1"), var__main_zaokr, "8");
+				var__main_fkzuzycie = __main_fix(__main_round0((NumOrZero(var__main_fkwiw) * (NumOrZero(a) - NumOrZero(var__main_fkstan1))).ToString(cul), "1"), var__main_zaokr, "8");
 			}
 			__main_frmodcz.close();
 			var__main_nrform = "2";
@@ -312,7 +307,7 @@ public partial class b4p
 			{
 				b = (double.Parse(b.Replace("-", " "), cul) * -1.0).ToString(cul);
 			}
-			var__main_fkkwota = __main_fix(__main_oblicz((ToNumber(var__main_fkzuzycie) - ToNumber(b)).ToString(cul), "0"), "2", "9");
+			var__main_fkkwota = __main_fix(__main_oblicz((NumOrZero(var__main_fkzuzycie) - NumOrZero(b)).ToString(cul), "0"), "2", "9");
 			__main_fkupdate();
 			__main_inkas2();
 		}
@@ -412,7 +407,7 @@ public partial class b4p
 				var__main_s = ((IText)htControls["_" + Telnorel.Other.FixRuntimeControlName("KS" + var__main_key, "main").ToLower(cul)]).Text;
 				if (var__main_s.Length > 0 && var__main_s[0] > 40)
 				{
-					if (new FileInfo(Path.Combine(b4pdir, "ks" + this.Other.SubString(var__main_s, 3, 4) + ".odb")).Length < ToNumber(var__main_fkrec))
+					if (new FileInfo(Path.Combine(b4pdir, "ks" + this.Other.SubString(var__main_s, 3, 4) + ".odb")).Length < NumOrZero(var__main_fkrec))
 					{
 						__main_info("Książka nie zawiera żadnej pozycji!");
 						return "";
