@@ -3,8 +3,6 @@ using System.IO;
 using System.Data;
 using System.Text;
 using System.Drawing;
-using System.Data.SqlClient;
-using System.Data.OleDb;
 using Microsoft.WindowsCE.Forms;
 using System.Windows.Forms;
 

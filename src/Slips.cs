@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using Telnorel.EnhancedControls;
 using Serial;
 

@@ -3,12 +3,6 @@ using System.IO;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
-using System.Security.Cryptography;
-using Microsoft.Win32;
-using System.Data.SqlTypes;
-using Send = System.Collections.Generic.Dictionary<object, System.Collections.Generic.Dictionary<object, object>>;
-using SendValue = System.Collections.Generic.Dictionary<object, object>;
 
 namespace Telnorel {
 public partial class b4p {
