@@ -23,7 +23,7 @@ namespace Telnorel
                 double loope = 6; double stepe = 1; double pose = var__main_b == "" ? 0 : double.Parse(var__main_b, cul);
                 for (;!(pose>loope);){
                     ((IText)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_b, "main").ToLower(cul))]).Text = " ";
-                    ((Control)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_b, "main").ToLower(cul))]).Visible = bool.Parse(("false").ToLower(cul));
+                    ((Control)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_b, "main").ToLower(cul))]).Visible = false;
                     pose=pose+stepe;var__main_b=pose.ToString(cul);}
                 __main_kswybor.Text = "Wybrano: " + Other.SubString(var__main_pnrks, 2, 4);
                 var__main_b = b4pdir.Length.ToString(cul);
@@ -36,7 +36,7 @@ namespace Telnorel
                 for (;((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))) < 7 && ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))) <= ((var__main_exit == "" ? 0 : double.Parse(var__main_exit, cul)));)
                 {
                     ((IText)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_i, "main").ToLower(cul))]).Text = var__main_i + ". " + Other.SubString(__main_alfiles[(int)(((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) - 1) ) ].ToString(), (int)(((var__main_b == "" ? 0 : double.Parse(var__main_b, cul))+3)),4);
-                    ((Control)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_i, "main").ToLower(cul))]).Visible = bool.Parse(("true").ToLower(cul));
+                    ((Control)htControls[("_" + Other.FixRuntimeControlName("Ks" + var__main_i, "main").ToLower(cul))]).Visible = true;
                     var__main_i = ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))+1).ToString(cul);
                 }
                 __main_ksopis.Text = "Wybierz:  1 - " + var__main_exit;

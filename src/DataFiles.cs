@@ -45,13 +45,13 @@ namespace Telnorel
 					}
 					if (LCompareEqual(var__main_haslo, ""))
 					{
-						__main_thaslo.Visible =bool.Parse("False".ToLower(cul));
-						__main_lhaslo.Visible =bool.Parse("False".ToLower(cul));
+						__main_thaslo.Visible =false;
+						__main_lhaslo.Visible =false;
 					}
 					else
 					{
-						__main_thaslo.Visible =bool.Parse("True".ToLower(cul));
-						__main_lhaslo.Visible =bool.Parse("True".ToLower(cul));
+						__main_thaslo.Visible =true;
+						__main_lhaslo.Visible =true;
 						__main_thaslo.Text="";
 					}
 				}

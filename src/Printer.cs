@@ -84,13 +84,13 @@ __main_hardware1.BluetoothMode = 1;
 }
 if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
 {
-__main_myserial.PortOpen = bool.Parse("false".ToLower(cul));
+__main_myserial.PortOpen = false;
 }
 __main_myserial.CommPort = (int)__main_cbport.SelectedIndex;
 __main_myserial.BitRate = (int)var__main_drbaud[(int)__main_cbbaud.SelectedIndex];
 __main_myserial.Parity = "N";
 __main_myserial.DataBits = 8;
-__main_myserial.PortOpen = bool.Parse("true".ToLower(cul));
+__main_myserial.PortOpen = true;
 if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
 {
 __main_myserial.Output('\0'.ToString(cul));
@@ -106,7 +106,7 @@ return "";
 }
 if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
 {
-__main_myserial.PortOpen = bool.Parse("false".ToLower(cul));
+__main_myserial.PortOpen = false;
 }
 if (__main_cbbt.Checked.ToString(cul).ToLower(cul) == "true")
 {
@@ -122,7 +122,7 @@ if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "false")
 {
 if (__main_taknie("Ponowić próbę otwarcia portu COM" + __main_myserial.CommPort.ToString(cul) + "?") == "1")
 {
-__main_myserial.PortOpen = bool.Parse("true".ToLower(cul));
+__main_myserial.PortOpen = true;
 }
 if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
 {

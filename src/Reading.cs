@@ -295,15 +295,15 @@ namespace Telnorel {
 				{
 					__main_labedytuj.Text = "     Data 1: " + __main_dateinc(var__main_fkdata1,var__main_rr) + var__main_lf + "  Odczyt 1: " + var__main_fkstan1 + var__main_lf + "Prognoza: " + __main_fix(var__main_m8, "0", "9");
 					__main_labedytuj2.Text = "Odczyt 2:";
-					__main_bp.Visible = bool.Parse("true".ToLower(cul));
-					__main_bm.Visible = bool.Parse("false".ToLower(cul));
+					__main_bp.Visible = true;
+					__main_bm.Visible = false;
 				}
 				else
 				{
 					__main_labedytuj.Text = "";
 					__main_labedytuj2.Text = "Korekta:";
-					__main_bp.Visible = bool.Parse("false".ToLower(cul));
-					__main_bm.Visible = bool.Parse("true".ToLower(cul));
+					__main_bp.Visible = false;
+					__main_bm.Visible = true;
 				}
 				__main_tbedytuj.Text = "";
 				__main_frmodcz.show();

@@ -131,7 +131,7 @@ else {
 var__main_skala = "0";
 };
 };
-((IChecked)htControls["_"+Other.FixRuntimeControlName("RadioBtnS"+var__main_skala, "main").ToLower(cul)]).Checked = bool.Parse("true".ToLower(cul));
+((IChecked)htControls["_"+Other.FixRuntimeControlName("RadioBtnS"+var__main_skala, "main").ToLower(cul)]).Checked = true;
 };
 if (htStreams.Contains("_main_ccc")) {
 ((IStream)htStreams["_main_ccc"]).Close();

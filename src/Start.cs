@@ -488,8 +488,8 @@ var__main_liniaprn=arg__main_liniaprn;
 __main_cbdruk.SelectedIndex=9;
 __main_cbport.SelectedIndex=5;
 __main_cbplznaki.SelectedIndex=0;
-__main_cbbold.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
-__main_cbdrobny.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+__main_cbbold.Checked=false;
+__main_cbdrobny.Checked=false;
 __main_cbbaud.SelectedIndex=0;
 string arg__main_czylg="0";
 var__main_czylg=arg__main_czylg;
@@ -497,11 +497,11 @@ string arg__main_fklg="";
 var__main_fklg=arg__main_fklg;
 string arg__main_mraptxt="";
 var__main_mraptxt=arg__main_mraptxt;
-__main_cbnazwaiadres.Checked=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+__main_cbnazwaiadres.Checked=true;
 string arg__main_nrform="1";
 var__main_nrform=arg__main_nrform;
-__main_cbvk.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
-__main_cbscreen.Checked=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+__main_cbvk.Checked=false;
+__main_cbscreen.Checked=false;
 string arg__main_idpocketpc="";
 var__main_idpocketpc=arg__main_idpocketpc;
 string arg__main_sn="0";
@@ -557,7 +557,7 @@ var__main_m0="0";
 if (cPPC == "true") {
 if (htControls.ContainsKey("__main_hk"))
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
-__main_hk=new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","FrmInkas"),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)));
+__main_hk=new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","FrmInkas"),true,true,true);
 htControls["__main_hk"]=__main_hk;
 CEnhancedObject.htShemotAzamim[__main_hk]="__main_hk";
 
@@ -589,7 +589,7 @@ CEnhancedObject.htShemotAzamim[__main_myserial]="__main_myserial";
 htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,"mybmp.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
 if (htControls.ContainsKey("__main_mbf"))
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_mbf"]);
-__main_mbf=new BinaryFile.BinaryFile(((System.IO.Stream)(htStreams["_main_c1"])),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)));
+__main_mbf=new BinaryFile.BinaryFile(((System.IO.Stream)(htStreams["_main_c1"])),true);
 htControls["__main_mbf"]=__main_mbf;
 CEnhancedObject.htShemotAzamim[__main_mbf]="__main_mbf";
 
@@ -717,7 +717,7 @@ CEnhancedObject.htShemotAzamim[__main_bitwise]="__main_bitwise";
 
 
 __main_timer1.Interval=1000;
-__main_timer1.Enabled=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+__main_timer1.Enabled=true;
 timeFormat="HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
 
 __main_formlib.ChangeFont((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","TextBox16"),"Courier New");
@@ -771,7 +771,7 @@ string __main_mbold(string _mc) {
 {
 try {
 
-__main_formlib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",_mc),("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)),("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul)));
+__main_formlib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",_mc),true,false,false,false);
 return "";
 }
 catch (Exception e728) {
@@ -798,7 +798,7 @@ return "";}
 string __main_thaslo_gotfocus() {
 {
 try {
-inputPanel.Enabled=("true".ToLower(cul)==""||"true".ToLower(cul)=="0"||"true".ToLower(cul)=="f"||"true".ToLower(cul)=="false")?false:Convert.ToBoolean("true".ToLower(cul));
+inputPanel.Enabled=true;
 return "";
 }
 catch (Exception e733) {
@@ -810,7 +810,7 @@ return "";}
 string __main_thaslo_lostfocus() {
 {
 try {
-inputPanel.Enabled=("false".ToLower(cul)==""||"false".ToLower(cul)=="0"||"false".ToLower(cul)=="f"||"false".ToLower(cul)=="false")?false:Convert.ToBoolean("false".ToLower(cul));
+inputPanel.Enabled=false;
 return "";
 }
 catch (Exception e735) {
