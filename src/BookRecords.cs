@@ -329,7 +329,7 @@ public partial class b4p
 			        __main_lprintm("Wpłacający: "+__main_lefts(var__main_fknrew,(var__main_fknrew.Length-3).ToString(cul)));
 			    }
 			    var__main_s1 = var__main_katd+"ADR"+this.Other.SubString(var__main_pnrks,2,4)+".ODB";
-			    if(File.Exists(Path.Combine(b4pdir,var__main_s1)).ToString(cul).ToLower(cul) == "true".ToLower(cul))
+			    if(File.Exists(Path.Combine(b4pdir,var__main_s1)))
 			    {
 			        htStreams.Add("_main_cxc",new CStreamRandom(Path.Combine(b4pdir,var__main_s1),FileMode.OpenOrCreate,FileAccess.ReadWrite));
 			        var__main_zz = (new FileInfo(Path.Combine(b4pdir,var__main_s1)).Length/75d).ToString(cul);

@@ -19,7 +19,7 @@ namespace Telnorel
 			{
 				var__main_datas = __main_fill0(__main_fix(DateTime.Now.Year.ToString(cul), "0","4") +__main_fix(DateTime.Now.Month.ToString(cul), "0","2") +__main_fix(DateTime.Now.Day.ToString(cul), "0","2"));
 				
-				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "INKASENT.ODB")).ToString(cul).ToLower(cul) =="true")
+				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "INKASENT.ODB")))
 				{
 				  htStreams.Add("_main_fxx"
   				  ,new CStreamRandom(Path.Combine(b4pdir,var__main_kat + "INKASENT.ODB")
@@ -61,7 +61,7 @@ namespace Telnorel
 					return "0";
 				}
 				
-				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "CENNIK.ODB")).ToString(cul).ToLower(cul) =="true")
+				if (File.Exists(Path.Combine(b4pdir,var__main_kat + "CENNIK.ODB")))
 				{
 					if (LCompareEqual(var__main_czytp, "0"))
 					{
@@ -533,7 +533,7 @@ namespace Telnorel
 			String s;
 			try
 			{
-				if (File.Exists(Path.Combine(b4pdir,"print.txt")).ToString(cul).ToLower(cul).ToLower(cul) =="true")
+				if (File.Exists(Path.Combine(b4pdir,"print.txt")))
 				{
 					File.Delete(Path.Combine(b4pdir,"print.txt"));
 				}

@@ -18,7 +18,7 @@ if (__main_cbport.SelectedIndex.ToString(cul) == "9")
 return "";
 }
 __main_oport("1");
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
+if (__main_myserial.PortOpen)
 {
 s = "0";
 si = var__main_mybuffer.GetLength(0).ToString(cul);
@@ -75,14 +75,14 @@ if (__main_cbport.SelectedIndex.ToString(cul) == "9")
 {
 return "";
 }
-if (__main_cbbt.Checked.ToString(cul).ToLower(cul) == "true")
+if (__main_cbbt.Checked)
 {
 if (__main_hardware1.BluetoothMode.ToString(cul) == "0")
 {
 __main_hardware1.BluetoothMode = 1;
 }
 }
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
+if (__main_myserial.PortOpen)
 {
 __main_myserial.PortOpen = false;
 }
@@ -91,7 +91,7 @@ __main_myserial.BitRate = (int)var__main_drbaud[(int)__main_cbbaud.SelectedIndex
 __main_myserial.Parity = "N";
 __main_myserial.DataBits = 8;
 __main_myserial.PortOpen = true;
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
+if (__main_myserial.PortOpen)
 {
 __main_myserial.Output('\0'.ToString(cul));
 __main_pauza("4");
@@ -104,11 +104,11 @@ if (__main_cbport.SelectedIndex.ToString(cul) == "9")
 {
 return "";
 }
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
+if (__main_myserial.PortOpen)
 {
 __main_myserial.PortOpen = false;
 }
-if (__main_cbbt.Checked.ToString(cul).ToLower(cul) == "true")
+if (__main_cbbt.Checked)
 {
 if (__main_hardware1.BluetoothMode.ToString(cul) == "1")
 {
@@ -118,13 +118,13 @@ __main_hardware1.BluetoothMode = 0;
 }
 return "";
 }
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "false")
+if (!__main_myserial.PortOpen)
 {
 if (__main_taknie("Ponowić próbę otwarcia portu COM" + __main_myserial.CommPort.ToString(cul) + "?") == "1")
 {
 __main_myserial.PortOpen = true;
 }
-if (__main_myserial.PortOpen.ToString(cul).ToLower(cul) == "true")
+if (__main_myserial.PortOpen)
 {
 __main_myserial.Output('\0'.ToString(cul));
 __main_pauza("2");

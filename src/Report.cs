@@ -29,15 +29,15 @@ int var__main_lk=0;
 try
 {
 				var__main_wa="0";
-				if((__main_rb1.Checked.ToString(cul).ToLower(cul).ToLower(cul)=="true"))
+				if(__main_rb1.Checked)
 				{
 					var__main_wa="0";
 				}
-				if((__main_rb2.Checked.ToString(cul).ToLower(cul).ToLower(cul)=="true"))
+				if(__main_rb2.Checked)
 				{
 					var__main_wa="1";
 				}
-				if((__main_rb3.Checked.ToString(cul).ToLower(cul).ToLower(cul)=="true"))
+				if(__main_rb3.Checked)
 				{
 					var__main_wa="2";
 				}
@@ -90,7 +90,7 @@ return var__main_return;
 				__main_autorrap();
 				__main_linia67();
 				var__main_podl="0";
-				var__main_s=(__main_rb1.Checked.ToString(cul).ToLower(cul).ToLower(cul)=="true"?__main_rb1.Text:(__main_rb2.Checked.ToString(cul).ToLower(cul).ToLower(cul)=="true"?__main_rb2.Text:__main_rb3.Text));
+				var__main_s=(__main_rb1.Checked?__main_rb1.Text:(__main_rb2.Checked?__main_rb2.Text:__main_rb3.Text));
 				__main_lprintm("Rozliczenie inkasenta "+var__main_inkasen+" Pozycje:"+Other.SubString(var__main_s,2,16));
 				__main_lprintm("Książka "+var__main_pnrks+"    Data: "+DateTime.Now.ToString(dateFormat, cul)+" "+DateTime.Now.ToString(timeFormat, cul)+"    Z dnia: "+var__main_dtlis);
 				__main_linia67();
@@ -238,7 +238,7 @@ return var__main_return;
 				var__main_b=var__main_b+"  Odsetki:"+__main_fix((var__main_kwods[1]).ToString(cul),"2","8")+((char)13).ToString(cul);
 				var__main_b=var__main_b+"Razem zl:"+__main_fix(((double)(var__main_kwota[1]+var__main_kwods[1])).ToString(cul),"2","8")+((char)13).ToString(cul)+((char)13).ToString(cul);
 				__main_infox("");
-				if(((__main_cbauto.Checked.ToString(cul).ToLower(cul)=="false") && (__main_taknie(var__main_b+"Wydrukować raport?")=="1")))
+				if(((!__main_cbauto.Checked) && (__main_taknie(var__main_b+"Wydrukować raport?")=="1")))
 				{
 					__main_wydruk();
 				}

@@ -138,7 +138,7 @@ if (htStreams.Contains("_main_ccc")) {
 htStreams.Remove("_main_ccc");
 System.GC.Collect();
 };
-if (__main_cbvk.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_cbvk.Checked) {
 var__main_ss = "true";
 }
 else {
@@ -198,9 +198,9 @@ return "";
 private string __main_skalowanie(){
 string var__main_newskala = "";
 try { 
-if (LCompareEqual(var__main_skala,"0") && __main_radiobtns0.Checked.ToString(cul).ToLower(cul) == "true") return "";
-if (LCompareEqual(var__main_skala,"1") && __main_radiobtns1.Checked.ToString(cul).ToLower(cul) == "true") return "";
-if (LCompareEqual(var__main_skala,"2") && __main_radiobtns2.Checked.ToString(cul).ToLower(cul) == "true") return "";
+if (LCompareEqual(var__main_skala,"0") && __main_radiobtns0.Checked) return "";
+if (LCompareEqual(var__main_skala,"1") && __main_radiobtns1.Checked) return "";
+if (LCompareEqual(var__main_skala,"2") && __main_radiobtns2.Checked) return "";
 if (LCompareEqual(var__main_skala,"0")) {
 var__main_newskala = "1";
 };
@@ -210,15 +210,15 @@ var__main_newskala = "0.7";
 if (LCompareEqual(var__main_skala,"2")) {
 var__main_newskala = "2";
 };
-if (__main_radiobtns0.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_radiobtns0.Checked) {
 var__main_newskala = ((1/(var__main_newskala == "" ? 0 : double.Parse(var__main_newskala, cul)))).ToString(cul);
 var__main_skala = "0";
 };
-if (__main_radiobtns1.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_radiobtns1.Checked) {
 var__main_newskala = ((0.7/(var__main_newskala == "" ? 0 : double.Parse(var__main_newskala, cul)))).ToString(cul);
 var__main_skala = "1";
 };
-if (__main_radiobtns2.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_radiobtns2.Checked) {
 var__main_newskala = ((2/(var__main_newskala == "" ? 0 : double.Parse(var__main_newskala, cul)))).ToString(cul);
 var__main_skala = "2";
 };

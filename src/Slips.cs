@@ -310,12 +310,12 @@ return g8;
 		
 if(LCompareEqual(var__main_dd, "1"))
 {
-if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "print.txt")).ToString(cul).ToLower(cul).ToLower(cul)=="true")
+if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "print.txt")))
 {
 System.IO.File.Delete(System.IO.Path.Combine(b4pdir, "print.txt"));
 }
 htStreams.Add("_main_f1",new CStreamWriter(System.IO.Path.Combine(b4pdir, "print.txt"), false, System.Text.Encoding.UTF8));
-if(__main_cbauto.Checked.ToString(cul).ToLower(cul)=="true")
+if(__main_cbauto.Checked)
 {
 __main_oport("1");
 }
@@ -332,9 +332,9 @@ if(__main_cbdruk.SelectedIndex.ToString(cul) == "7")
 var__main_s = var__main_s + "\r\n\r\n\r\n";
 }
 ((StreamWriter)(htStreams["_main_f1"])).WriteLine(var__main_s);
-if(__main_cbauto.Checked.ToString(cul).ToLower(cul)=="true")
+if(__main_cbauto.Checked)
 {
-if(__main_myserial.PortOpen.ToString(cul).ToLower(cul)=="true")
+if(__main_myserial.PortOpen)
 {
 __main_myserial.Output(var__main_s);
 }

@@ -571,7 +571,7 @@ __main_hardware1=new System.Hardware();
 htControls["__main_hardware1"]=__main_hardware1;
 CEnhancedObject.htShemotAzamim[__main_hardware1]="__main_hardware1";
 var__main_idpocketpc=__main_hardware1.GetDeviceID();
-if ((var__main_idpocketpc==null).ToString(cul).ToLower(cul).ToLower(cul)=="true") {
+if (var__main_idpocketpc==null) {
 var__main_idpocketpc="";
 }
 var__main_s=var__main_idpocketpc;
@@ -688,7 +688,7 @@ __main_bink.Focus();
 
 
 
-if (__main_cbscreen.Checked.ToString(cul).ToLower(cul)=="false") {
+if (!__main_cbscreen.Checked) {
 __main_lb0.Top=(int)(70*fixY);
 __main_lb0.Left=(int)(235*fixX);
 __main_lnr.Top=(int)(90*fixY);
@@ -836,7 +836,7 @@ return "";}
 string __main_testpliku(string _fl) {
 {
 try {
-if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,_fl)).ToString(cul).ToLower(cul)=="false") {
+if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,_fl))) {
 var__main_m0="0";
 {DialogResult ____exttmpbool  = MessageBox.Show("Brak pliku "+_fl,"  Uwaga",MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);}
 }

@@ -297,8 +297,8 @@ string __main_mlinia(string var__main_sxxx){
 string b;
 try{
 var__main_liniaprn=(var__main_liniaprn) + (var__main_sxxx);
-if((__main_cbauto.Checked.ToString(cul).ToLower(cul)).ToString(cul).ToLower(cul)=="true"){
-if(__main_myserial.PortOpen.ToString(cul).ToLower(cul)!="false"){
+if(__main_cbauto.Checked){
+if(__main_myserial.PortOpen){
 this.__main_konwersjazutf(var__main_sxxx);
 __main_myserial.Output(var__main_mybuffer);
 }
@@ -471,7 +471,7 @@ this.__main_fkmove("0");
 this.__main_ustawekran();
 }
 if(((int)var__main_key[0])==32){
-if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir , "CALC.EXE")).ToString(cul).ToLower(cul)=="false"){
+if(!System.IO.File.Exists(System.IO.Path.Combine(b4pdir , "CALC.EXE"))){
 this.__main_calc.show();
 __main_wynik.Focus();
 }else{
