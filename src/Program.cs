@@ -543,11 +543,11 @@ namespace Telnorel {
 			if(quitFlag == true) return true;
 			ArrayList tdList = new ArrayList();
 			foreach(DictionaryEntry de in htControls){
-                object eee = de.Value;
-                if (eee is System.Windows.Forms.Timer && ((System.Windows.Forms.Timer)eee).Enabled == true)
+                System.Windows.Forms.Timer timer = de.Value as System.Windows.Forms.Timer;
+                if (timer != null && timer.Enabled)
                 {
-					((System.Windows.Forms.Timer)eee).Enabled = false;
-					tdList.Add(eee);
+					timer.Enabled = false;
+					tdList.Add(timer);
 				}
 			}
 			

@@ -549,7 +549,7 @@ __main_testpliku("FIRMA.ODB");
 __main_testpliku("CENNIK.ODB");
 __main_testpliku("INKASENT.ODB");
 if (LCompareEqual(var__main_m0,"0")) {
-{DialogResult ____exttmpbool  = MessageBox.Show("Wykonaj transmisję cennika - WORKCE opcja 3!","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);}
+MessageBox.Show("Wykonaj transmisję cennika - WORKCE opcja 3!","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 if (mainForm != null) mainForm.Close(); else CloseProgram();
 return "";
 }
@@ -593,18 +593,18 @@ __main_mbf=new BinaryFile.BinaryFile(((System.IO.Stream)(htStreams["_main_c1"]))
 htControls["__main_mbf"]=__main_mbf;
 CEnhancedObject.htShemotAzamim[__main_mbf]="__main_mbf";
 
-__main_im1.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im2.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im3.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im4.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im5.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im6.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im7.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_imp.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString((object)(new System.Drawing.Bitmap(__main_im7.MyBitmap)));
+__main_im1.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im2.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im3.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im4.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im5.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im6.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im7.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_imp.MyBitmap=this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_im7.MyBitmap));
 
-__main_im8.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
-__main_im9.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString((object)(new System.Drawing.Bitmap(__main_im8.MyBitmap)));
-__main_im0.MyBitmap=(System.Drawing.Bitmap)this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im8.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+__main_im9.MyBitmap=this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_im8.MyBitmap));
+__main_im0.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
 if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); System.GC.Collect();}
 
 AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bKs", "main"),"keypress","_"+Telnorel.Other.FixRuntimeControlName("BInk_Keypress", "main"));
@@ -756,8 +756,8 @@ try {
 htStreams.Add("_main_fps",new CStreamWriter(System.IO.Path.Combine(b4pdir,"INKASCE.LOG"),true, System.Text.Encoding.ASCII));
 ((StreamWriter)htStreams["_main_fps"]).WriteLine
 
-(new System.DateTime(System.DateTime.Now.Ticks).ToString(dateFormat, cul)+" "+
-new System.DateTime(System.DateTime.Now.Ticks).ToString(timeFormat, cul)+" "+_sss);
+(System.DateTime.Now.ToString(dateFormat, cul)+" "+
+System.DateTime.Now.ToString(timeFormat, cul)+" "+_sss);
 if (htStreams.Contains("_main_fps")) {((IStream)htStreams["_main_fps"]).Close(); htStreams.Remove("_main_fps"); System.GC.Collect();}
 return "";
 }
@@ -824,7 +824,7 @@ string __main_timer1_tick() {
 try {
 
 
-__main_ltime.Text=new System.DateTime(System.DateTime.Now.Ticks).ToString(dateFormat, cul)+"   "+new System.DateTime(System.DateTime.Now.Ticks).ToString(timeFormat, cul);
+__main_ltime.Text=System.DateTime.Now.ToString(dateFormat, cul)+"   "+System.DateTime.Now.ToString(timeFormat, cul);
 return "";
 }
 catch (Exception e738) {
@@ -838,7 +838,7 @@ string __main_testpliku(string _fl) {
 try {
 if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,_fl))) {
 var__main_m0="0";
-{DialogResult ____exttmpbool  = MessageBox.Show("Brak pliku "+_fl,"  Uwaga",MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);}
+MessageBox.Show("Brak pliku "+_fl,"  Uwaga",MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);
 }
 
 return "";
