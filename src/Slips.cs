@@ -92,7 +92,7 @@ if((double) var__main_iban[0].ToString(cul)[0]>(double)"0"[0])
 {
 if(LCompareEqual(var__main_i, "2"))
 {
-s +=__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix(((System.Convert.ToDouble(((var__main_r1 == "") ? (double?)null : Convert.ToDouble(var__main_r1, cul)), cul)) * (100)).ToString(cul), "0", ((8) * (-1)).ToString(cul)));
+s +=__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix((NumOrZero(var__main_r1) * (100)).ToString(cul), "0", "-8"));
 __main_mlinia(__main_drukkod(s));
 __main_lprintm(var__main_reset + "     " +__main_rozbij(s));
 }
@@ -102,7 +102,7 @@ else if(LCompareEqual(var__main_i, "2") && LCompareEqual(var__main_pkod, "1"))
 var__main_sx = var__main_c2rach +__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", ((9) * (-1)).ToString(cul)));
 if((var__main_od == "" ? 0 : double.Parse(var__main_od, cul)) > 0.0)
 {
-var__main_sx = var__main_sx +__main_fill0(__main_fix(((System.Convert.ToDouble(((var__main_od == "") ? (double?)null : Convert.ToDouble(var__main_od, cul)), cul)) * (100)).ToString(cul), "0", ((8) * (-1)).ToString(cul)));
+var__main_sx = var__main_sx +__main_fill0(__main_fix((NumOrZero(var__main_od) * (100)).ToString(cul), "0", "-8"));
 }
 __main_drukkod(var__main_sx);
 __main_lprintm(var__main_reset + "     " + var__main_sx);
@@ -144,7 +144,7 @@ __main_lprintm(var__main_reset + "     " + var__main_sx);
 				var__main_sx = "00000";
 				}
 				var__main_sx = var__main_sx + Other.SubString(var__main_c2rach, 5, 6) + "0";
-				var__main_sx =__main_fill0(var__main_sx +__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", "8") +__main_fix(((System.Convert.ToDouble(((var__main_od == "") ? (double?)null : Convert.ToDouble(var__main_od, cul)), cul)) * (100)).ToString(cul), "0", "6"));
+				var__main_sx =__main_fill0(var__main_sx +__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", "8") +__main_fix((NumOrZero(var__main_od) * (100)).ToString(cul), "0", "6"));
 				var__main_sx = "/KTR/" + var__main_sx +__main_ck26(var__main_sx);
 				s1 = Other.SubString(var__main_sx, 0, 9) + " " + Other.SubString(var__main_sx, 9, 4) + " " + Other.SubString(var__main_sx, 13, 4) + " " + Other.SubString(var__main_sx, 17, 4);
 				s1 = s1 + " " + Other.SubString(var__main_sx, 21, 4) + " " + Other.SubString(var__main_sx, 25, 4) + " " + Other.SubString(var__main_sx, 29, 4);
@@ -153,7 +153,7 @@ __main_lprintm(var__main_reset + "     " + var__main_sx);
 				}
 				else
 				{
-				var__main_sx = var__main_c2rach +__main_fill0(__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", "9") +__main_fix(((System.Convert.ToDouble(((var__main_od == "") ? (double?)null : Convert.ToDouble(var__main_od, cul)), cul)) * (100)).ToString(cul), "0", "6"));
+				var__main_sx = var__main_c2rach +__main_fill0(__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", "9") +__main_fix((NumOrZero(var__main_od) * (100)).ToString(cul), "0", "6"));
 				__main_lprintm("Tytułem: " +__main_rozbij(var__main_sx));
 				__main_mlinia(__main_drukkod(var__main_sx));
 				}
