@@ -54,7 +54,7 @@ namespace Telnorel
         {
             try
             {
-                var__main_p = new System.DateTime((long)(double)System.DateTime.Now.Ticks).AddHours(0).AddMinutes(0).AddSeconds(((var__main_p == "" ? 0 : double.Parse(var__main_p, cul)))).Ticks.ToString(cul);
+                var__main_p = System.DateTime.Now.AddSeconds(((var__main_p == "" ? 0 : double.Parse(var__main_p, cul)))).Ticks.ToString(cul);
                 for (;System.DateTime.Now.Ticks < ((var__main_p == "" ? 0 : double.Parse(var__main_p, cul))););
                 return "";
             }

@@ -69,9 +69,9 @@ return var__main_return;
 					var__main_return="";
 return var__main_return;
 				}
-				__main_cbklient.SelectedIndex=(int) 10;
+				__main_cbklient.SelectedIndex=10;
 				var__main_ide="0";
-				var__main_lk_max=((double)2);
+				var__main_lk_max=2;
 				var__main_l=(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul));
 				while(var__main_l<=var__main_lk_max)
 				{
@@ -182,20 +182,20 @@ return var__main_return;
 								if((var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul))>0){
 									if(((var__main_mz=="" ? 0 : double.Parse(var__main_mz,cul))>2))
 									{
-										var__main_kwotan[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(double)(var__main_kwotan[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul)));
+										var__main_kwotan[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(var__main_kwotan[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul)));
 									}
 								}
 							}
 							if(((var__main_mz=="" ? 0 : double.Parse(var__main_mz,cul))>6)){
 								if((var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul))>0){
-									var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(double)(var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul)));
+									var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_kwide=="" ? 0 : double.Parse(var__main_kwide,cul)));
 								}
 							}
 							if((LCompareEqual(var__main_mz,"4") || LCompareEqual(var__main_mz,"5") || LCompareEqual(var__main_mz,"8") || LCompareEqual(var__main_mz,"9"))){
-								var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(double)(var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_fkdlug=="" ? 0 : double.Parse(var__main_fkdlug,cul)));
+								var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(var__main_kwota[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_fkdlug=="" ? 0 : double.Parse(var__main_fkdlug,cul)));
 							}
 							if((LCompareEqual(var__main_mz,"4") || LCompareEqual(var__main_mz,"6") || LCompareEqual(var__main_mz,"8") || LCompareEqual(var__main_mz,"10"))){
-								var__main_kwods[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(double)(var__main_kwods[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_fkods=="" ? 0 : double.Parse(var__main_fkods,cul)));
+								var__main_kwods[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]=(var__main_kwods[(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul))]+(var__main_fkods=="" ? 0 : double.Parse(var__main_fkods,cul)));
 							}
 						}
 						else{
@@ -210,7 +210,7 @@ return var__main_return;
 				}
 				if(htStreams.Contains("_main_ffk")){((IStream)htStreams["_main_ffk"]).Close(); htStreams.Remove("_main_ffk"); System.GC.Collect();}
 				var__main_ide="0";
-				var__main_ks=((double)2);
+				var__main_ks=2;
 				var__main_lk=(int)(var__main_ide=="" ? 0 : double.Parse(var__main_ide,cul));
 				while(var__main_lk<=var__main_ks)
 				{
@@ -230,13 +230,13 @@ return var__main_return;
 				var__main_odb[1]=(int) (var__main_odb[1]+var__main_odb[2]+var__main_odb[0]);
 				var__main_wpl[1]=(int) (var__main_wpl[1]+var__main_wpl[2]+var__main_wpl[0]);
 				var__main_rach[1]=(int) (var__main_rach[1]+var__main_rach[2]+var__main_rach[0]);
-				var__main_kwota[1]=(double)(var__main_kwota[1]+var__main_kwota[2]+var__main_kwota[0]);
-				var__main_kwods[1]=(double)(var__main_kwods[1]+var__main_kwods[2]+var__main_kwods[0]);
+				var__main_kwota[1]=var__main_kwota[1]+var__main_kwota[2]+var__main_kwota[0];
+				var__main_kwods[1]=var__main_kwods[1]+var__main_kwods[2]+var__main_kwods[0];
 				var__main_b=" Odcz/Odb:"+__main_fix((var__main_odc[1]).ToString(cul),"0","4")+"/"+__main_fix((var__main_odb[1]).ToString(cul),"0","4")+((char)13).ToString(cul);
 				var__main_b=var__main_b+"   Fakt/Wpl:"+__main_fix((var__main_rach[1]).ToString(cul),"0","4")+"/"+__main_fix((var__main_wpl[1]).ToString(cul),"0","3")+((char)13).ToString(cul);
 				var__main_b=var__main_b+" Kwota zl:"+__main_fix((var__main_kwota[1]).ToString(cul),"2","8")+((char)13).ToString(cul);
 				var__main_b=var__main_b+"  Odsetki:"+__main_fix((var__main_kwods[1]).ToString(cul),"2","8")+((char)13).ToString(cul);
-				var__main_b=var__main_b+"Razem zl:"+__main_fix(((double)(var__main_kwota[1]+var__main_kwods[1])).ToString(cul),"2","8")+((char)13).ToString(cul)+((char)13).ToString(cul);
+				var__main_b=var__main_b+"Razem zl:"+__main_fix((var__main_kwota[1]+var__main_kwods[1]).ToString(cul),"2","8")+((char)13).ToString(cul)+((char)13).ToString(cul);
 				__main_infox("");
 				if(((!__main_cbauto.Checked) && (__main_taknie(var__main_b+"Wydrukować raport?")=="1")))
 				{

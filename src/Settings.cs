@@ -97,7 +97,7 @@ if (LCompareEqual(var__main_zapis,"1")) {
 var__main_s1 = Other.SubString(var__main_pnrks, 2, 4)+(((char) (48.0+((System.Windows.Forms.ListControl)__main_cbdruk).SelectedIndex))).ToString(cul)+(((char) (48.0+((System.Windows.Forms.ListControl)__main_cbport).SelectedIndex))).ToString(cul)+(((char) (48.0+((System.Windows.Forms.ListControl)__main_cbplznaki).SelectedIndex))).ToString(cul);
 var__main_s1 = var__main_s1+(((char) (48.0+((System.Windows.Forms.ListControl)__main_cbbaud).SelectedIndex))).ToString(cul)+__main_iif(__main_cbbold.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+__main_iif(__main_cbdrobny.Checked.ToString(cul).ToLower(cul), "true", "1", "0");
 var__main_s1 = var__main_s1+__main_iif(__main_cbvk.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+__main_iif(__main_cbscreen.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+(__main_num1.Value).ToString(cul)+__main_iif(__main_cbauto.Checked.ToString(cul).ToLower(cul), "true", "1", "0");
-var__main_s1 = var__main_s1+var__main_skala+__main_iif(__main_cbbt.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+((char) (double) (__main_num2.Value)).ToString(cul)+__main_iif(__main_fdaty.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+"0000000";
+var__main_s1 = var__main_s1+var__main_skala+__main_iif(__main_cbbt.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+((char)__main_num2.Value).ToString(cul)+__main_iif(__main_fdaty.Checked.ToString(cul).ToLower(cul), "true", "1", "0")+"0000000";
 Other.Put(((System.IO.FileStream)htStreams["_main_ccc"]), 0, var__main_s1);
 }
 else {
@@ -115,7 +115,7 @@ __main_num1.Value = ((int)double.Parse(var__main_s1[12].ToString(cul), cul));
 __main_cbauto.Checked = bool.Parse(__main_iif(var__main_s1[13].ToString(cul), "1", "true", "false").ToLower(cul));
 var__main_skala = ((double.Parse(var__main_s1[14].ToString(cul), cul)+0.0)).ToString(cul);
 __main_cbbt.Checked = bool.Parse(__main_iif(var__main_s1[15].ToString(cul), "1", "true", "false").ToLower(cul));
-__main_num2.Value = ((int) (int) (double) (var__main_s1[16].ToString(cul)[0]));
+__main_num2.Value = (int)var__main_s1[16];
 __main_fdaty.Checked = bool.Parse(__main_iif(var__main_s1[17].ToString(cul), "1", "true", "false").ToLower(cul));
 if ((var__main_skala == "" ? 0 : double.Parse(var__main_skala, cul)) > 0) {
 if (LCompareEqual(var__main_skala,"1")) {
