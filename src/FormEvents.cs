@@ -290,7 +290,7 @@ public partial class b4p
 				{
 					return "";
 				}
-				var__main_fkzuzycie = __main_fix(__main_round0((NumOrZero(var__main_fkwiw) * (10.0 * new DDouble(double.Parse(this.Other.SubString(var__main_fkind, 1, 1), cul))) - NumOrZero(var__main_fkstan1) + NumOrZero(a)).ToString(cul), "1"), var__main_zaokr, "8");
+				var__main_fkzuzycie = __main_fix(__main_round0((NumOrZero(var__main_fkwiw) * System.Math.Pow(10.0, double.Parse(this.Other.SubString(var__main_fkind, 1, 1), cul)) - NumOrZero(var__main_fkstan1) + NumOrZero(a)).ToString(cul), "1"), var__main_zaokr, "8");
 			}
 			else
 			{

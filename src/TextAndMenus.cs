@@ -105,7 +105,7 @@ var__main_s=(var__main_s) + (" mld");
 }
 }
 a=(((a=="")?0:double.Parse(a,cul)) - 1d).ToString(cul);
-c=(((c=="")?0:double.Parse(c,cul)) - double.Parse(var__main_sx[0].ToString(cul),cul)*(10d*new DDouble((a=="")?0:double.Parse(a,cul)))).ToString(cul);
+c=(((c=="")?0:double.Parse(c,cul)) - double.Parse(var__main_sx[0].ToString(cul),cul)*System.Math.Pow(10d,(a=="")?0:double.Parse(a,cul))).ToString(cul);
 }
 if(((c=="")?0:double.Parse(c,cul))<1d){
 c=System.Math.Round(((c=="")?0:double.Parse(c,cul)) * 100d,0).ToString(cul);

@@ -55,22 +55,6 @@ namespace Telnorel
 		public CStreamRandom(string path, FileMode mode, FileAccess access) : base(path, mode, access) { }
 	}
 
-	/// BASIC's power: the compiler writes a ^ b as a * new DDouble(b)
-	public struct DDouble
-	{
-		double exponent;
-
-		public DDouble(double exponent)
-		{
-			this.exponent = exponent;
-		}
-
-		public static double operator *(double a, DDouble b)
-		{
-			return Math.Pow(a, b.exponent);
-		}
-	}
-
 	public class Other
 	{
 		b4p b;
