@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Inkas.Tests
 {
-	/// Jobs 6-14 and 20: the customers of the book on FrmInkas.
+	/// The customers of the book on FrmInkas.
 	public class CustomerTests
 	{
 		static readonly string Today = DateTime.Now.ToString("yyyyMMdd");

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Inkas.Tests
 {
-	/// Jobs 2-5 and 15-19: the main window's buttons, keys and forms.
+	/// The main window's buttons, keys and forms.
 	public class MainWindowTests
 	{
 		[Fact]
