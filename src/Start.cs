@@ -743,9 +743,9 @@ __main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetCo
 __main_zapiszlog("INKASCE Open");
 return "";
 }
-catch (Exception e721) {
+catch (Exception e) {
 
-ShowError(e721, "_main_app_start");
+ShowError(e, "_main_app_start");
 return "";}
 }
 }
@@ -761,9 +761,9 @@ System.DateTime.Now.ToString(timeFormat, cul)+" "+_sss);
 if (htStreams.Contains("_main_fps")) {((IStream)htStreams["_main_fps"]).Close(); htStreams.Remove("_main_fps"); System.GC.Collect();}
 return "";
 }
-catch (Exception e723) {
+catch (Exception e) {
 
-ShowError(e723, "_main_zapiszlog");
+ShowError(e, "_main_zapiszlog");
 return "";}
 }
 }
@@ -774,9 +774,9 @@ try {
 __main_formlib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",_mc),true,false,false,false);
 return "";
 }
-catch (Exception e728) {
+catch (Exception e) {
 
-ShowError(e728, "_main_mbold");
+ShowError(e, "_main_mbold");
 return "";}
 }
 }
@@ -789,9 +789,9 @@ return "1";
 __main_info("Błędne hasło");
 return "0";
 }
-catch (Exception e731) {
+catch (Exception e) {
 
-ShowError(e731, "_main_sprhaslo");
+ShowError(e, "_main_sprhaslo");
 return "";}
 }
 }
@@ -801,9 +801,9 @@ try {
 inputPanel.Enabled=true;
 return "";
 }
-catch (Exception e733) {
+catch (Exception e) {
 
-ShowError(e733, "_main_thaslo_gotfocus");
+ShowError(e, "_main_thaslo_gotfocus");
 return "";}
 }
 }
@@ -813,9 +813,9 @@ try {
 inputPanel.Enabled=false;
 return "";
 }
-catch (Exception e735) {
+catch (Exception e) {
 
-ShowError(e735, "_main_thaslo_lostfocus");
+ShowError(e, "_main_thaslo_lostfocus");
 return "";}
 }
 }
@@ -827,9 +827,9 @@ try {
 __main_ltime.Text=System.DateTime.Now.ToString(dateFormat, cul)+"   "+System.DateTime.Now.ToString(timeFormat, cul);
 return "";
 }
-catch (Exception e738) {
+catch (Exception e) {
 
-ShowError(e738, "_main_timer1_tick");
+ShowError(e, "_main_timer1_tick");
 return "";}
 }
 }
@@ -843,9 +843,9 @@ MessageBox.Show("Brak pliku "+_fl,"  Uwaga",MessageBoxButtons.OK,MessageBoxIcon.
 
 return "";
 }
-catch (Exception e741) {
+catch (Exception e) {
 
-ShowError(e741, "_main_testpliku");
+ShowError(e, "_main_testpliku");
 return "";}
 }
 }
@@ -860,9 +860,9 @@ functionReturnValue=System.Math.Round((_rx==""?0:double.Parse(_rx,cul)),(int)((_
 
 return functionReturnValue;
 }
-catch (Exception e744) {
+catch (Exception e) {
 
-ShowError(e744, "_main_round0");
+ShowError(e, "_main_round0");
 return functionReturnValue;}
 }
 }}
