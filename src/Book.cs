@@ -91,7 +91,7 @@ namespace Telnorel
                     var__main_as34AS = var__main_as34AS + Other.SubString(__main_alfiles[(int)(((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) - 1) ) ].ToString(), (int)(((var__main_b == "" ? 0 : double.Parse(var__main_b, cul))+3)),4) + " ";
                     var__main_i = ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul))+1).ToString(cul);
                 }
-                if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,  "PS.ODB")).ToString(cul)).ToLower(cul) == "true")
+                if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,  "PS.ODB")))
                 {
                     System.IO.File.Delete(System.IO.Path.Combine(b4pdir,  "PS.ODB"));
                 }//ENDIF
@@ -452,7 +452,7 @@ namespace Telnorel
             try
             {
                 this.__main_infox("Konwersja pliku ...");
-                if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,  "print.txt")).ToString(cul)).ToLower(cul) == "false")
+                if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,  "print.txt")))
                 {
                     ((DialogResult)MessageBox.Show(("Brak pliku PRINT.TXT"), (""), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
                     return "";

@@ -99,7 +99,7 @@ __main_lprintm(var__main_reset + "     " +__main_rozbij(s));
 }
 else if(LCompareEqual(var__main_i, "2") && LCompareEqual(var__main_pkod, "1"))
 {
-var__main_sx = var__main_c2rach +__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", ((9) * (-1)).ToString(cul)));
+var__main_sx = var__main_c2rach +__main_lefts(var__main_fkdata2, "4") +__main_fill0(__main_fix((((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))) * (100)).ToString(cul), "0", "-9"));
 if((var__main_od == "" ? 0 : double.Parse(var__main_od, cul)) > 0.0)
 {
 var__main_sx = var__main_sx +__main_fill0(__main_fix((NumOrZero(var__main_od) * (100)).ToString(cul), "0", "-8"));
@@ -126,7 +126,7 @@ __main_lprintm(var__main_reset + "     " + var__main_sx);
 				}
 				if(LCompareEqual(var__main_zaklad, "R"))
 				{
-				__main_lprintm("Tytułem: Faktura " + var__main_crach + __main_fix(((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))).ToString(cul), "2", ((9) * (-1)).ToString(cul)) +__main_fix(var__main_od, "2", ((7) * (-1)).ToString(cul)));
+				__main_lprintm("Tytułem: Faktura " + var__main_crach + __main_fix(((var__main_r1 == "" ? 0 : double.Parse(var__main_r1, cul)) - (var__main_od == "" ? 0 : double.Parse(var__main_od, cul))).ToString(cul), "2", "-9") +__main_fix(var__main_od, "2", "-7"));
 				}
 				else if(LCompareEqual(var__main_blank, ""))
 				{
@@ -221,7 +221,7 @@ var__main_s = "P" + Other.SubString(var__main_fkpodl, 1, 4);
 
 if(LCompareEqual(var__main_lxy, "2"))
 {
-__main_lprintm("Korekta" +__main_fix(var__main_fkkorekta, "1", ((9) * (-1)).ToString(cul)) + " m3 składa się z poboru następujących punktów:");
+__main_lprintm("Korekta" +__main_fix(var__main_fkkorekta, "1", "-9") + " m3 składa się z poboru następujących punktów:");
 }
 
 
