@@ -113,6 +113,7 @@ __main_cbvk.Checked = bool.Parse(__main_iif(var__main_s1[10].ToString(cul), "1",
 __main_cbscreen.Checked = bool.Parse(__main_iif(var__main_s1[11].ToString(cul), "1", "true", "false").ToLower(cul));
 __main_num1.Value = ((int)double.Parse(var__main_s1[12].ToString(cul), cul));
 __main_cbauto.Checked = bool.Parse(__main_iif(var__main_s1[13].ToString(cul), "1", "true", "false").ToLower(cul));
+var__main_ss = var__main_skala;
 var__main_skala = ((double.Parse(var__main_s1[14].ToString(cul), cul)+0.0)).ToString(cul);
 __main_cbbt.Checked = bool.Parse(__main_iif(var__main_s1[15].ToString(cul), "1", "true", "false").ToLower(cul));
 __main_num2.Value = (int)var__main_s1[16];
@@ -124,14 +125,13 @@ var__main_s = "70%";
 else  {
 var__main_s = "200%";
 };
-if (__main_taknie("Dokonać skalowania aplikacji "+var__main_s+"?") == "1") {
-__main_skalowanie();
-}
-else {
+if (__main_taknie("Dokonać skalowania aplikacji "+var__main_s+"?") != "1") {
 var__main_skala = "0";
 };
 };
 ((IChecked)htControls["_"+Other.FixRuntimeControlName("RadioBtnS"+var__main_skala, "main").ToLower(cul)]).Checked = true;
+var__main_skala = var__main_ss;
+__main_skalowanie();
 };
 if (htStreams.Contains("_main_ccc")) {
 ((IStream)htStreams["_main_ccc"]).Close();

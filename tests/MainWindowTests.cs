@@ -201,6 +201,11 @@ namespace Inkas.Tests
 			});
 			string cfg = p.Read("inkas.cfg");
 			Assert.Equal("1101", "" + cfg[10] + cfg[11] + cfg[14] + cfg[17]);
+			p.Run(x =>
+			{
+				Assert.Equal(new System.Drawing.Rectangle(20, 80, 200, 35), x.C("bink").Bounds);
+				Assert.True(((RadioButton)x.C("radiobtns0")).Checked);
+			});
 		}
 
 		[Fact]
