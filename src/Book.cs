@@ -119,6 +119,7 @@ namespace Telnorel
             }
             catch (Exception e)
             {
+                if (htStreams.Contains("_main_fps")) { ((IStream)htStreams["_main_fps"]).Close(); htStreams.Remove("_main_fps"); GC.Collect(); }
                 ShowError(e, "_main_bink_click");
                 return "";}
         }
@@ -152,7 +153,7 @@ namespace Telnorel
             catch (Exception e)
             {
                 ShowError(e, "_main_otwks");
-                return "";}
+                return "0";}
         }
         string __main_zamienutf(string var__main_b)//TTS1250
         {

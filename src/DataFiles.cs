@@ -376,6 +376,7 @@ namespace Telnorel
 			}
 			catch (Exception ee)
 			{
+				{ if (htStreams.Contains("_main_fxx")) { ((IStream)htStreams["_main_fxx"]).Close(); htStreams.Remove("_main_fxx"); System.GC.Collect(); } }
 				ShowError(ee, "_main_open0");
 				s="";
 			}
@@ -445,6 +446,7 @@ namespace Telnorel
 			}
 			catch (Exception ee)
 			{
+				{ if (htStreams.Contains("_main_fxxx")) { ((IStream)htStreams["_main_fxxx"]).Close(); htStreams.Remove("_main_fxxx"); System.GC.Collect(); } }
 				ShowError(ee, "_main_firma");
 				s="";
 			}

@@ -599,6 +599,7 @@ public partial class b4p
 		}
 		catch (Exception obj)
 		{
+			if (htStreams.Contains("_main_ccc")) { ((IStream) (htStreams["_main_ccc"])).Close();htStreams.Remove("_main_ccc"); GC.Collect();}
 			ShowError(obj, "_main_frminkas_show");
 		}
 		return "";

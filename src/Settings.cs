@@ -162,6 +162,7 @@ var__main_nnr = __main_ii.ToString(cul);
 return "";
 }
 catch(System.Exception f) {
+if (htStreams.Contains("_main_ccc")) {((IStream)htStreams["_main_ccc"]).Close(); htStreams.Remove("_main_ccc"); System.GC.Collect();}
 ShowError(f, "_main_ustawienia");
 return "";
 }

@@ -593,6 +593,7 @@ __main_mbf=new BinaryFile.BinaryFile(((System.IO.Stream)(htStreams["_main_c1"]))
 htControls["__main_mbf"]=__main_mbf;
 CEnhancedObject.htShemotAzamim[__main_mbf]="__main_mbf";
 
+try {
 __main_im1.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
 __main_im2.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
 __main_im3.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
@@ -605,6 +606,9 @@ __main_imp.MyBitmap=this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__m
 __main_im8.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
 __main_im9.MyBitmap=this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_im8.MyBitmap));
 __main_im0.MyBitmap=this.Other.GetBitmapFromString(__main_mbf.RetrieveImage());
+} catch (Exception e) {
+if (ShowError(e, "_main_app_start")) return "";
+}
 if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); System.GC.Collect();}
 
 AddRuntimeEvent("_"+Telnorel.Other.FixRuntimeControlName("bKs", "main"),"keypress","_"+Telnorel.Other.FixRuntimeControlName("BInk_Keypress", "main"));
@@ -745,6 +749,7 @@ return "";
 }
 catch (Exception e) {
 
+if (htStreams.Contains("_main_ccc")) {((IStream)htStreams["_main_ccc"]).Close(); htStreams.Remove("_main_ccc"); System.GC.Collect();}
 ShowError(e, "_main_app_start");
 return "";}
 }
@@ -763,6 +768,7 @@ return "";
 }
 catch (Exception e) {
 
+if (htStreams.Contains("_main_fps")) {((IStream)htStreams["_main_fps"]).Close(); htStreams.Remove("_main_fps"); System.GC.Collect();}
 ShowError(e, "_main_zapiszlog");
 return "";}
 }

@@ -551,6 +551,7 @@ dateFormat=var__main_pdata.ToLower(cul).Replace( "m",  "M");
 c=a;
 }catch(Exception caughtException){
 ShowError(caughtException,"_main_d2str");
+dateFormat=var__main_pdata.ToLower(cul).Replace( "m",  "M");
 c="";
 }
 return c;
@@ -565,6 +566,7 @@ dateFormat=var__main_pdata.ToLower(cul).Replace( "m",  "M");
 c=a;
 }catch(Exception caughtException){
 ShowError(caughtException,"_main_str2d");
+dateFormat=var__main_pdata.ToLower(cul).Replace( "m",  "M");
 c="";
 }
 return c;

@@ -60,6 +60,20 @@ namespace Inkas.Tests
 			});
 			Assert.Equal(new[] { "Początek bazy", "Koniec bazy", "Początek bazy" }, p.Boxes.Skip(2));
 			Assert.Contains("Wybrano 3 - faktura", p.Read("INKASCE.LOG"));
+			Inkas q = new Inkas { AllowErrors = true };
+			q.Put(1, 115, "        ");
+			q.Run(x =>
+			{
+				using (new FileStream(x.At("ks1001.odb"), FileMode.Open, FileAccess.Read, FileShare.None))
+					Open(x);
+				Assert.Equal("form1", x.Shown);
+				Open(x);
+				Assert.Equal("", x.C("ldata").Text);
+				x.Keys("bodcz", "\u001b");
+				x.Call("timer1_tick");
+				Assert.Matches(@"^\d\d\.\d\d\.\d{4} ", x.C("ltime").Text);
+			});
+			Assert.Equal(new[] { "_main_otwks", "_main_str2d", "_main_dateinc", "_main_str2d", "_main_dateinc" }, q.Boxes.Where(b => b.StartsWith("An error occurred")).Select(b => b.Split(' ', '.')[5]));
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -17,6 +18,21 @@ namespace Inkas.Tests
 				Assert.Equal("Łukasz Wójcik   ", x.Var("inkasen"));
 			});
 			Assert.Equal(new[] { "Zły kod dla NIP 111-222-33-44" }, p.Boxes);
+			Assert.Contains("INKASCE Open", p.Read("INKASCE.LOG"));
+		}
+
+		[Fact]
+		public void Missing_images_and_price_parameters_are_reported_released_and_the_start_goes_on()
+		{
+			Inkas p = new Inkas { AllowErrors = true };
+			File.Delete(p.At("mybmp.dat"));
+			File.WriteAllBytes(p.At("CENNIK.ODB"), File.ReadAllBytes(p.At("CENNIK.ODB")).Take(278).ToArray());
+			p.Run(x =>
+			{
+				foreach (string f in new[] { "mybmp.dat", "CENNIK.ODB" })
+					using (new FileStream(x.At(f), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+			});
+			Assert.Equal(new[] { "_main_app_start", "_main_open0" }, p.Boxes.Where(b => b.StartsWith("An error occurred")).Select(b => b.Split(' ', '.')[5]));
 			Assert.Contains("INKASCE Open", p.Read("INKASCE.LOG"));
 		}
 
