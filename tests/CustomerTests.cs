@@ -73,7 +73,7 @@ namespace Inkas.Tests
 				x.Call("timer1_tick");
 				Assert.Matches(@"^\d\d\.\d\d\.\d{4} ", x.C("ltime").Text);
 			});
-			Assert.Equal(new[] { "_main_otwks", "_main_str2d", "_main_dateinc", "_main_str2d", "_main_dateinc" }, q.Boxes.Where(b => b.StartsWith("An error occurred")).Select(b => b.Split(' ', '.')[5]));
+			Assert.Equal(new[] { "_main_otwks", "_main_str2d", "_main_dateinc", "_main_str2d", "_main_dateinc" }.Select(s => "An error occurred on sub " + s), q.Boxes.Where(b => b.StartsWith("An error")).Select(b => b.Split('.')[0]));
 		}
 
 		[Fact]

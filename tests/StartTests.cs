@@ -32,7 +32,7 @@ namespace Inkas.Tests
 				foreach (string f in new[] { "mybmp.dat", "CENNIK.ODB" })
 					using (new FileStream(x.At(f), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 			});
-			Assert.Equal(new[] { "_main_app_start", "_main_open0" }, p.Boxes.Where(b => b.StartsWith("An error occurred")).Select(b => b.Split(' ', '.')[5]));
+			Assert.Equal(new[] { "An error occurred on sub _main_app_start", "An error occurred on sub _main_open0" }, p.Boxes.Where(b => b.StartsWith("An error")).Select(b => b.Split('.')[0]));
 			Assert.Contains("INKASCE Open", p.Read("INKASCE.LOG"));
 		}
 
