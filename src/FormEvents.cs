@@ -267,6 +267,7 @@ public partial class b4p
 				__main_fkupdate();
 				var__main_odckor = "1";
 				__main_frmodcz.close();
+				var__main_nrform = "2";
 				return "";
 			}
 			if (__main_taknie("Prawidłowy odczyt  " + a) == "0")

@@ -156,7 +156,8 @@ namespace Telnorel
 				__main_textbox16.Items.Clear();
 				if (File.Exists(f))
 				{
-					__main_textbox16.Items.AddRange(File.ReadAllLines(f, Encoding.UTF8));
+					// bez bajtów NUL: ListBox pokazuje pozycję tylko do pierwszego NUL
+					__main_textbox16.Items.AddRange(Array.ConvertAll(File.ReadAllLines(f, Encoding.UTF8), l => l.Replace("\0", "")));
 				}
 				return "";
 			}

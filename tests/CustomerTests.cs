@@ -193,6 +193,9 @@ namespace Inkas.Tests
 				foreach (string k in new[] { "m", "5" }) x.Click("b" + k);
 				x.Click("odczok");
 				Assert.Equal("frminkas", x.Shown);
+				// a print after the correction comes back to the customer list, not to the correction form
+				x.Keys("bodcz", "X");
+				Assert.Equal("frminkas", x.Shown);
 				((ComboBox)x.C("cbklient")).SelectedIndex = 10;
 				x.Click("im4");
 				x.Click("im4");

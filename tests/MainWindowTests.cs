@@ -235,9 +235,9 @@ namespace Inkas.Tests
 				Assert.Equal("frmnot", x.Shown);
 				Assert.Empty(((ListBox)x.C("textbox16")).Items);
 				((Form)x.C("frmnot")).Close();
-				File.WriteAllLines(x.At("print.txt"), new[] { "| FAKTURA NR 1", "| Słownie: sto zł" });
+				File.WriteAllLines(x.At("print.txt"), new[] { "| FAKTURA NR 1", "| Słownie: sto zł", "\0\0| 10002001" });
 				x.Click("imp");
-				Assert.Equal(new[] { "| FAKTURA NR 1", "| Słownie: sto zł" }, ((ListBox)x.C("textbox16")).Items.Cast<string>());
+				Assert.Equal(new[] { "| FAKTURA NR 1", "| Słownie: sto zł", "| 10002001" }, ((ListBox)x.C("textbox16")).Items.Cast<string>(), System.StringComparer.Ordinal);
 				Assert.Equal("Courier New", x.C("textbox16").Font.OriginalFontName);
 			});
 		}
